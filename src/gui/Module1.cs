@@ -1,0 +1,1365 @@
+using f;
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Security;
+using System.Security.Permissions;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace gui
+{
+    internal partial class Module1
+    {
+        [FixedAddressValueType]
+        internal static f.Progress.State yt;
+
+        [FixedAddressValueType]
+        internal static bool yv;
+
+        [FixedAddressValueType]
+        internal static f.Progress.State yy;
+
+        [FixedAddressValueType]
+        internal static f.Progress.State zb;
+
+        [FixedAddressValueType]
+        internal static int zf;
+
+        [FixedAddressValueType]
+        internal static int zh;
+
+        [FixedAddressValueType]
+        internal static f.Progress.State zl;
+
+        [FixedAddressValueType]
+        internal static ulong __exit_list_size_app_domain;
+
+        [FixedAddressValueType]
+        internal unsafe static delegate*<void>* __onexitbegin_app_domain;
+
+        [FixedAddressValueType]
+        internal unsafe static delegate*<void>* __onexitend_app_domain;
+
+        [FixedAddressValueType]
+        internal static int aab;
+
+        [FixedAddressValueType]
+        internal unsafe static void* aac;
+
+        [DllImport("KERNEL32.dll", EntryPoint = "DecodePointer", CallingConvention = CallingConvention.Winapi)]
+        [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+        [SecurityCritical]
+        [SuppressUnmanagedCodeSecurity]
+        public static extern unsafe void* DecodePointer(void* Ptr);
+
+        [DllImport("KERNEL32.dll", EntryPoint = "EncodePointer", CallingConvention = CallingConvention.Winapi)]
+        [SecurityCritical]
+        [SuppressUnmanagedCodeSecurity]
+        [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+        public static extern unsafe void* EncodePointer(void* Ptr);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glPointSize(float p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glDrawArrays(uint p0, int p1, int p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glLineWidth(float p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void delete(void* p0);
+        internal static unsafe void delete(void* A_0, void* A_1)
+        {
+        }
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void* @new(UInt64 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvCalculateProjection(int* p0, int* p1, int* p2, float* p3, float* p4, Point3Dd* p5, ProjectionImageData* p6);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static float sqrtf(float p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void afm();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void afn(SByte* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void afo(SByte* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe SByte* afp(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe SByte* afq(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static int __CxxQueryExceptionSize();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int __CxxDetectRethrow(void* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void afr(void* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void* memmove(void* p0, void* p1, UInt64 p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static double pcvGetVolume(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void pcvGetTrajectoryGlobalDuration(double* p0, double* p1);
+
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal extern static unsafe bool pcvStoreTrajectory(Point3Dd* p0, Point3Dd* p1, double* p2, int p3);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal extern static bool pcvIsProjectLoaded();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void pcvSetMultiWindow(int p0, ProjectionImageData** p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void pcvFitView(ProjectionImageData* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvFree();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void Sleep(UInt32 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvDebug();
+
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal extern static unsafe bool pcvFindPoint(ProjectionImageData* p0, SnapMouse* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvExportProjectPoints(ProjectionImageData* p0, int p1, SByte* p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvReleasePageLockPri(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvGetTrajectory(PcvTrajPos** p0, UInt32* p1, UInt32 p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static int pcvGetTrajectoryCnt();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvCreateProjectChannel(SByte* p0, UInt32 p1, ClassificationMask256* p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe UInt32* pcvReInit();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void pcvSetProjectChannel(UInt32 p0, ClassificationMask256* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void pcvGetAvailableChannels(UInt64* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvReleasePageLockSec(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvLockPageSec(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void pcvSetDefaultView(ProjectionImageData* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvCalculateInterrupt();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvSetCpuMemoryUsageLimit(UInt64 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int feof(_iobuf* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static int pcvUpdateRequested();
+
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal extern static unsafe bool pcvGetProjectInfo(SByte** p0, Int64* p1, Int64* p2, Int64* p3, int* p4, int* p5, int* p6);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static UInt64 pcvCalcFrameBufMemory(int p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static UInt64 pcvGetGPUDetectedMemory();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int fclose(_iobuf* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int atoi(SByte* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int strncmp(SByte* p0, SByte* p1, UInt64 p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe SByte* fgets(SByte* p0, int p1, _iobuf* p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int fopen_s(_iobuf** p0, SByte* p1, SByte* p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static int isspace(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe HINSTANCE__* ShellExecuteW(HWND__* p0, char* p1, char* p2, char* p3, char* p4, int p5);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int strcat_s(SByte* p0, UInt64 p1, SByte* p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvGetLisenseInformation(SByte* p0, SByte* p1, SByte* p2, SByte* p3, SByte* p4, SByte* p5);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int strcpy_s(SByte* p0, UInt64 p1, SByte* p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe SByte* aiw(SByte* p0, SByte* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe UInt64 strnlen(SByte* p0, UInt64 p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvConvertTexturedModel(int p0, int p1, int p2, Point3Dd* p3, Point3Di* p4, float* p5, int* p6, int* p7, int p8, int p9, Byte* p10, SByte* p11, PointCloudSummary* p12);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int fseek(_iobuf* p0, int p1, int p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvLoadSurface(int* p0, int* p1, int* p2, Point3Dd** p3, float** p4, int** p5, int** p6, SByte* p7);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvCheckTetra(int* p0, Point3Dd** p1, int* p2, int* p3, int* p4, Point3Dd** p5, int** p6, int** p7, UInt32** p8, SByte* p9);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvCheckTetra2(int* p0, int* p1, Point3Dd** p2, int** p3, UInt32** p4, UInt32** p5, SByte* p6);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvCreateTetraFileFromRaw(SByte* p0, SByte* p1);
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void SHPClose(SHPInfo* p0);
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void SHPDestroyObject(SHPObject* p0);
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe SHPObject* SHPReadObject(SHPInfo* p0, int p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvInitTransformation();
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void SHPGetInfo(SHPInfo* p0, int* p1, int* p2, double* p3, double* p4);
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe SHPInfo* SHPOpen(SByte* p0, SByte* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvConvertTerraScanProject(SByte* p0, UInt64 p1, UInt32 p2, [MarshalAs(UnmanagedType.U1)] bool p3, [MarshalAs(UnmanagedType.U1)] bool p4);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void pcvSetColorTable(UInt32* p0, UInt32* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvSetMaxChannelWidth(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvIsProjectConverted(SByte* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal extern static bool pcvGetCpuMode();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static UInt64 GetTickCount64();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe UInt32* pcvInit(int p0, int p1, UInt64 p2, [MarshalAs(UnmanagedType.U1)] bool p3, SByte* p4);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvSetCpuMode([MarshalAs(UnmanagedType.U1)] bool p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvInitDebug(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe SByte* strrchr(SByte* p0, int p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvSetMouseMove();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe UInt32 pcvFitPlane(Point3Dd* p0, Point3Dd* p1, Point3Dd* p2, UInt32 p3, float p4);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe UInt32 pcvFitCrossPlane(Point3Dd* p0, Point3Dd* p1, Point3Dd* p2, UInt32* p3, UInt32 p4, int p5, float p6);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe UInt32 pcvSearchProject(Point3Dd* p0, UInt32* p1, UInt32 p2, Point3Dd* p3, float p4);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe UInt32 pcvSearchProjectGroupId(Point3Dd* p0, UInt32* p1, UInt32 p2, Point3Dd* p3, float p4, UInt32 p5);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.U1)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe bool pcvFindPoint(ProjectionImageData* p0, SnapMouse* p1, int p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int PeekMessageW(tagMSG* p0, HWND__* p1, UInt32 p2, UInt32 p3, UInt32 p4);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void pcvResetStereo(ProjectionImageData* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvCalculateInverseProjection(ProjectionImageData* p0, SnapMouse* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvSetActiveViewId(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static int ShowCursor(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvSetViewAsync(ProjectionImageData* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int pcvSetView(ProjectionImageData* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal extern static unsafe bool pcvFindPointBelow(ProjectionImageData* p0, SnapMouse* p1);
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe SpwRetVal SiGetEvent(void* p0, int p1, SiGetEventData* p2, SiSpwEvent* p3);
+
+        [SuppressUnmanagedCodeSecurity]
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        internal extern static unsafe void SiGetEventWinInit(SiGetEventData* p0, UInt32 p1, UInt64 p2, Int64 p3);
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void SiTerminate();
+
+        [SuppressUnmanagedCodeSecurity]
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        internal extern static unsafe void* SiOpen(SByte* p0, int p1, SiTypeMask* p2, int p3, SiOpenData* p4);
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void SiOpenWinInit(SiOpenData* p0, HWND__* p1);
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static SpwRetVal SiInitialize();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void pcvCalculateGetProgressStatusDescription(SByte* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static double pcvGetPointDensityStatistics(int p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal extern static unsafe bool pcvGetError(SByte* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static int pcvCalculateGetProgressStatus();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void pcvClear(int p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static float sinf(float p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static float cosf(float p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static float acosf(float p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glEnd();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glVertex2f(float p0, float p1);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static void glBegin(UInt32 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void glReadPixels(int p0, int p1, int p2, int p3, UInt32 p4, UInt32 p5, void* p6);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static void glReadBuffer(UInt32 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void glDrawPixels(int p0, int p1, UInt32 p2, UInt32 p3, void* p4);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int SwapBuffers(HDC__* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int gluScaleImage(UInt32 p0, int p1, int p2, UInt32 p3, void* p4, int p5, int p6, UInt32 p7, void* p8);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static void glColorMask(byte p0, byte p1, byte p2, byte p3);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glBlendFunc(UInt32 p0, UInt32 p1);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static void glDisable(UInt32 p0);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static void glDepthFunc(UInt32 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glEnable(UInt32 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glColor3ub(byte p0, byte p1, byte p2);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe void glDeleteTextures(int p0, UInt32* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void glTexImage2D(UInt32 p0, int p1, int p2, int p3, int p4, int p5, UInt32 p6, UInt32 p7, void* p8);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glTexParameteri(UInt32 p0, UInt32 p1, int p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glBindTexture(UInt32 p0, UInt32 p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void glGenTextures(int p0, UInt32* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glDrawBuffer(UInt32 p0);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe Byte* glewGetErrorString(UInt32 p0);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static UInt32 glewInit();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe HGLRC__* wglCreateContext(HDC__* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int wglMakeCurrent(HDC__* p0, HGLRC__* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int wglDeleteContext(HGLRC__* p0);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static UInt32 glGetError();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int SetPixelFormat(HDC__* p0, int p1, tagPIXELFORMATDESCRIPTOR* p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [SuppressUnmanagedCodeSecurity]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe int ChoosePixelFormat(HDC__* p0, tagPIXELFORMATDESCRIPTOR* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe HDC__* GetDC(HWND__* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void glTexSubImage2D(UInt32 p0, int p1, int p2, int p3, int p4, int p5, UInt32 p6, UInt32 p7, void* p8);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe Int64 _ftelli64(_iobuf* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int _fseeki64(_iobuf* p0, Int64 p1, int p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void aft(std._Container_base0* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe std.locale.id* afu(std.locale.id* p0, UInt64 p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void gluDeleteTess(GLUtesselator* p0);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe void gluTessEndPolygon(GLUtesselator* p0);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe void gluTessEndContour(GLUtesselator* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void gluTessVertex(GLUtesselator* p0, double* p1, void* p2);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void gluTessBeginContour(GLUtesselator* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void gluTessBeginPolygon(GLUtesselator* p0, void* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void glColor3f(float p0, float p1, float p2);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe GLUtesselator* gluNewTess();
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe Byte* gluErrorString(UInt32 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void* malloc(UInt64 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void glVertex3dv(double* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void free(void* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void glDrawElements(UInt32 p0, int p1, UInt32 p2, void* p3);
+
+        internal static unsafe ulong acd(SByte* _Str, ulong _MaxCount)
+        {
+            ulong result;
+            if (_Str == null)
+            {
+                result = 0uL;
+            }
+            else
+            {
+                result = strnlen(_Str, _MaxCount);
+            }
+            return result;
+        }
+
+        internal unsafe static SByte* strstr(SByte* _Str, SByte* _SubStr)
+        {
+            return aiw(_Str, _SubStr);
+        }
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe int pcvSetViewWaitIdle(ProjectionImageData* p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe _iobuf* __iob_func();
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static unsafe _iobuf* _fdopen(int p0, SByte* p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static int _open_osfhandle(Int64 p0, int p1);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void* GetStdHandle(UInt32 p0);
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static int AllocConsole();
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe void* _getFiberPtrId();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void _amsg_exit(int p0);
+
+        [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void __security_init_cookie();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static void _cexit();
+
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        [SuppressUnmanagedCodeSecurity]
+        internal extern static unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+
+        [SuppressUnmanagedCodeSecurity]
+        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [MethodImpl(MethodImplOptions.Unmanaged)]
+        internal extern static void terminate();
+
+        internal unsafe static void ack(std.em* container)
+        {
+            acm(container);
+        }
+
+        internal unsafe static void abr(std.bu* value)
+        {
+            abt(value, true, 0uL);
+        }
+
+        internal static void tessBeginCB(uint which)
+        {
+            Tesselator tesselator = Tesselator.instance;
+            tesselator.active = tesselator.storage[(int)which];
+            Tesselator.instance.active.startNewElem();
+        }
+
+        internal unsafe static void tessVertexCB(void* data)
+        {
+            glVertex3dv((double*)data);
+            Tesselator.instance.active.insertVertex((TesselationVertex*)data);
+        }
+
+        internal static void tessEndCB()
+        {
+            Tesselator.instance.active.endCurrentElem();
+        }
+
+        internal static ushort acw(int r, int g, int b)
+        {
+            int red = r * 31 + 128;
+            int green = g * 63 + 128;
+            int blue = b * 31 + 128;
+            return (ushort)(((red >> 5 & -8) + red * 8 & -2048) + ((green >> 8) + green >> 3 & -32) + ((blue >> 8) + blue >> 8));
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal static bool adi()
+        {
+            bool result;
+            if (__native_dllmain_reason == uint.MaxValue)
+            {
+                result = true;
+            }
+            else
+            {
+                result = __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
+            }
+            return result;
+        }
+
+        internal static void adj(Exception innerException, Exception nestedException)
+        {
+            throw new f.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        }
+
+        internal static void adk(string errorMessage)
+        {
+            throw new f.ModuleLoadException(errorMessage);
+        }
+
+        internal static void adk(string errorMessage, Exception innerException)
+        {
+            throw new f.ModuleLoadException(errorMessage, innerException);
+        }
+
+        internal static void adl(EventHandler handler)
+        {
+            f.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        }
+
+        [SecuritySafeCritical]
+        internal unsafe static int adp(void* cookie)
+        {
+            GC.KeepAlive(2147483647);
+            return 0;
+        }
+
+        [SecuritySafeCritical]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal static bool ads()
+        {
+            return (adq() && !zk) || (adr() && !zn && __native_startup_state == 0);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal static bool adt()
+        {
+            return zm;
+        }
+
+        internal static void adv()
+        {
+            zh = 0;
+        }
+
+        internal static void adw()
+        {
+            zf = 0;
+        }
+
+        internal static void adx()
+        {
+            yv = false;
+        }
+
+        internal static void ady()
+        {
+            yt = default(f.Progress.State);
+        }
+
+        internal static void adz()
+        {
+            zb = default(f.Progress.State);
+        }
+
+        internal static void aea()
+        {
+            zl = default(f.Progress.State);
+        }
+
+        internal static void aeb()
+        {
+            yy = default(f.Progress.State);
+        }
+
+        [SecurityCritical]
+        internal unsafe static void aed(f.LanguageSupport* support)
+        {
+            aet((fz*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+            adu();
+        }
+
+        [SecurityCritical]
+        [DebuggerStepThrough]
+        internal unsafe static void aeh(f.LanguageSupport* support)
+        {
+            aet((fz*)support, "The C++ module failed to load during registration for the unload events.\n");
+            adl(new EventHandler(aem));
+        }
+
+        [SecurityCritical]
+        internal static void aej()
+        {
+            _app_exit_callback();
+        }
+
+        [SecurityCritical]
+        internal unsafe static int aek(void* cookie)
+        {
+            _exit_callback();
+            zk = false;
+            if (zr)
+            {
+                _cexit();
+                __native_startup_state = __enative_startup_state.__uninitialized;
+                zr = false;
+            }
+            zn = false;
+            return 0;
+        }
+
+        [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+        [PrePrepareMethod]
+        [SecurityCritical]
+        internal static void aem(object source, EventArgs arguments)
+        {
+            if (zh != 0 && Interlocked.Exchange(ref zf, 1) == 0)
+            {
+                bool lastReference = Interlocked.Decrement(ref zo) == 0;
+                aej();
+                if (lastReference)
+                {
+                    ael();
+                }
+            }
+        }
+
+        [DebuggerStepThrough]
+        [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+        [SecurityCritical]
+        internal unsafe static void aen(f.LanguageSupport* support, Exception innerException)
+        {
+            try
+            {
+                bool lastReference = Interlocked.Decrement(ref zo) == 0;
+                aej();
+                if (lastReference)
+                {
+                    ael();
+                }
+            }
+            catch (Exception ex)
+            {
+                adj(innerException, ex);
+            }
+        }
+
+        [SecurityCritical]
+        internal unsafe static f.LanguageSupport* aeo(f.LanguageSupport* support)
+        {
+            aer((fz*)support);
+            return support;
+        }
+
+        [SecurityCritical]
+        internal unsafe static void aep(f.LanguageSupport* support)
+        {
+            aes((fz*)support);
+        }
+
+        [DebuggerStepThrough]
+        [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+        [SecurityCritical]
+        internal unsafe static void aeq(f.LanguageSupport* support)
+        {
+            bool registered = false;
+            RuntimeHelpers.PrepareConstrainedRegions();
+            try
+            {
+                aet((fz*)support, "The C++ module failed to load.\n");
+                RuntimeHelpers.PrepareConstrainedRegions();
+                try
+                {
+                }
+                finally
+                {
+                    Interlocked.Increment(ref zo);
+                    registered = true;
+                }
+                aei(support);
+            }
+            catch (Exception ex)
+            {
+                if (registered)
+                {
+                    aen(support, ex);
+                }
+                adk(aeu((fz*)support), ex);
+            }
+        }
+
+        [SecuritySafeCritical]
+        [DebuggerStepThrough]
+        internal unsafe static fz* aer(fz* root)
+        {
+            IntPtr handle = (IntPtr)GCHandle.Alloc(null);
+            *(long*)root = (long)handle;
+            return root;
+        }
+
+        [SecurityCritical]
+        [DebuggerStepThrough]
+        internal unsafe static void aes(fz* root)
+        {
+            IntPtr pointer = new IntPtr(*(long*)root);
+            GCHandle handle = (GCHandle)pointer;
+            handle.Free();
+            *(long*)root = 0L;
+        }
+
+        [SecurityCritical]
+        [DebuggerStepThrough]
+        internal unsafe static fz* aet(fz* root, string message)
+        {
+            IntPtr pointer = new IntPtr(*(long*)root);
+            GCHandle handle = (GCHandle)pointer;
+            handle.Target = message;
+            return root;
+        }
+
+        [SecuritySafeCritical]
+        internal unsafe static string aeu(fz* root)
+        {
+            IntPtr pointer = new IntPtr(*(long*)root);
+            GCHandle handle = (GCHandle)pointer;
+            return (string)handle.Target;
+        }
+
+        [SecurityCritical]
+        [DebuggerStepThrough]
+        internal unsafe static ValueType aew()
+        {
+            if (aac != null)
+            {
+                IntPtr pointer = new IntPtr(aac);
+                return (GCHandle)pointer;
+            }
+            return null;
+        }
+
+        [SecurityCritical]
+        [DebuggerStepThrough]
+        internal unsafe static void aex(object value)
+        {
+            aac = null;
+            aey(value);
+        }
+
+        [SecuritySafeCritical]
+        [return: MarshalAs(UnmanagedType.U1)]
+        [DebuggerStepThrough]
+        internal static bool afb()
+        {
+            return aez() != null;
+        }
+
+        [DebuggerStepThrough]
+        [SecurityCritical]
+        internal static void afc()
+        {
+            if (!afb())
+            {
+                aex(new object());
+                aab = 0;
+            }
+            aab++;
+        }
+
+        [DebuggerStepThrough]
+        [SecurityCritical]
+        internal static void afd()
+        {
+            aab--;
+            if (aab == 0)
+            {
+                afa();
+            }
+        }
+
+        [DebuggerStepThrough]
+        [SecurityCritical]
+        internal static void afe()
+        {
+            Monitor.Enter(aez());
+        }
+
+        [DebuggerStepThrough]
+        [SecurityCritical]
+        internal static void aff()
+        {
+            Monitor.Exit(aez());
+        }
+
+        [SecurityCritical]
+        [DebuggerStepThrough]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal static bool afg()
+        {
+            bool result = false;
+            if (afb())
+            {
+                afe();
+                result = true;
+            }
+            return result;
+        }
+
+        [DebuggerStepThrough]
+        [SecurityCritical]
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal static bool afh()
+        {
+            bool result = false;
+            if (afb())
+            {
+                aff();
+                result = true;
+            }
+            return result;
+        }
+
+        [DebuggerStepThrough]
+        [return: MarshalAs(UnmanagedType.U1)]
+        [SecurityCritical]
+        internal static bool afi()
+        {
+            afc();
+            return afb();
+        }
+
+        [SecurityCritical]
+        [DebuggerStepThrough]
+        internal static void afj()
+        {
+            afd();
+        }
+
+        [DebuggerStepThrough]
+        [SecurityCritical]
+        internal unsafe static int _initatexit_m()
+        {
+            bool expected = true;
+            int result = 0;
+            if (afi() == expected)
+            {
+                IntPtr memory = Marshal.AllocHGlobal(256);
+                zz = (delegate*<void>*)EncodePointer(memory.ToPointer());
+                aaa = zz;
+                zy = 32uL;
+                result = 1;
+            }
+            return result;
+        }
+
+        [DebuggerStepThrough]
+        [SecurityCritical]
+        internal unsafe static int _initatexit_app_domain()
+        {
+            int result = 1;
+            if (afi() == true)
+            {
+                IntPtr memory = Marshal.AllocHGlobal(256);
+                __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(memory.ToPointer());
+                __onexitend_app_domain = __onexitbegin_app_domain;
+                __exit_list_size_app_domain = 32uL;
+            }
+            return result;
+        }
+
+        [DebuggerStepThrough]
+        internal static ModuleHandle afk()
+        {
+            return typeof(f.ThisModule).Module.ModuleHandle;
+        }
+
+        [SecurityCritical]
+        [DebuggerStepThrough]
+        internal unsafe static delegate*<void*> afl(delegate*<void*> methodToken)
+        {
+            ModuleHandle moduleHandle = Module1.afk();
+            RuntimeMethodHandle runtimeMethodHandle = moduleHandle.ResolveMethodHandle((int)(nint)methodToken);
+            IntPtr functionPointer = runtimeMethodHandle.GetFunctionPointer();
+            return (delegate*<void*>)functionPointer.ToPointer();
+        }
+    }
+}
