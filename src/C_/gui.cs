@@ -481,7 +481,7 @@ public partial class AfterDraw : IDisposable
         return array;
     }
 }
-public class Glm2Managed
+public partial class Glm2Managed
 {
 }
 namespace glm.detail
@@ -576,6 +576,9 @@ internal class Utility
 
     public unsafe static void getIntegerPoint(Point3Di* dst, Point3Dd* src, Point3Dd* offsets, Point3Dd* scales)
     {
+        dst->x = (int)Math.Round((src->x - offsets->x) / scales->x);
+        dst->y = (int)Math.Round((src->y - offsets->y) / scales->y);
+        dst->z = (int)Math.Round((src->z - offsets->z) / scales->z);
     }
 
     public unsafe static void getEulerAngles(double* head, double* pitch, double* roll, double r11, double r21, double r31, double r32, double r33)

@@ -3,7 +3,7 @@ using System.Drawing.Imaging;
 
 using uint32 = System.UInt32;
 
-public class HighResolutionImage
+public partial class HighResolutionImage
 {
 	public string recordDir;
 	public uint32 recordCounter;

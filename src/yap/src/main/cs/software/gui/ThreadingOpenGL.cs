@@ -46,7 +46,7 @@ public class ThreadOpenGLParams
     public System.Drawing.Bitmap texture;
 }
 
-public class ThreadOpenGL:IDisposable
+public partial class ThreadOpenGL:IDisposable
 {
     public ThreadOpenGLMessage request;
     ThreadOpenGLParams actionParams;

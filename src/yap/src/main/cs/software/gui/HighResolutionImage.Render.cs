@@ -1,0 +1,52 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+
+public partial class HighResolutionImage
+{
+    // Renders the view through the engine at width x height, with the same field of view, into a new
+    // buffer and saves it as the next numbered image in the record folder. Returns the file's path.
+    public unsafe string createHighResImage(uint height, uint width, ProjectionImageData* view)
+    {
+        var image = renderImage(view, (int)width, (int)height);
+        Directory.CreateDirectory(recordDir);
+        var path = Path.Combine(recordDir, $"hires_{recordCounter++:D5}.png");
+        using (var bitmap = new Bitmap((int)width, (int)height, PixelFormat.Format32bppArgb))
+        {
+            var data = bitmap.LockBits(new Rectangle(0, 0, (int)width, (int)height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            for (var j = 0; j < height; j++)
+                Marshal.Copy(image, j * (int)width, data.Scan0 + j * data.Stride, (int)width);
+            bitmap.UnlockBits(data);
+            bitmap.Save(path, ImageFormat.Png);
+        }
+
+        return path;
+    }
+
+    // the view rendered by the engine at another size, as ARGB pixels, top row first
+    public static unsafe int[] renderImage(ProjectionImageData* view, int width, int height)
+    {
+        var pixels = width * height;
+        var hires = *view;
+        var factor = (float)width / view->iSize;
+        hires.iSize = width;
+        hires.jSize = height;
+        hires.zoom *= factor;
+        hires.scale *= factor;
+        hires.pointSize *= factor;
+        hires.stereo = 0;
+        hires.image = (uint*)Marshal.AllocHGlobal(pixels * 4);
+        hires.imageRight = null;
+        hires.depth = (float*)Marshal.AllocHGlobal(pixels * 4);
+        hires.pointIndex = (int*)Marshal.AllocHGlobal(pixels * 4);
+        _ = Module1.pcvSetView(&hires);
+        var result = new int[pixels];
+        Marshal.Copy((IntPtr)hires.image, result, 0, pixels);
+        Marshal.FreeHGlobal((IntPtr)hires.image);
+        Marshal.FreeHGlobal((IntPtr)hires.depth);
+        Marshal.FreeHGlobal((IntPtr)hires.pointIndex);
+        return result;
+    }
+}
