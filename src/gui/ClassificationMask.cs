@@ -40,14 +40,14 @@ public unsafe class ClassificationMask : Form
         checkedListBoxClasses.IntegralHeight = false;
         checkedListBoxClasses.Location = new Point(12, 12);
         checkedListBoxClasses.Name = "checkedListBoxClasses";
-        checkedListBoxClasses.Size = new Size(256, 400);
+        checkedListBoxClasses.Size = new Size(256, 470);
         checkedListBoxClasses.TabIndex = 0;
         for (var i = 0; i < 32; i++)
             _ = checkedListBoxClasses.Items.Add(i + " " + (i < classNames.Length ? classNames[i] : "Class " + i));
         //
         // buttonOK
         //
-        buttonOK.Location = new Point(112, 424);
+        buttonOK.Location = new Point(112, 494);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new Size(75, 25);
         buttonOK.TabIndex = 1;
@@ -56,7 +56,7 @@ public unsafe class ClassificationMask : Form
         //
         // buttonCancel
         //
-        buttonCancel.Location = new Point(193, 424);
+        buttonCancel.Location = new Point(193, 494);
         buttonCancel.Name = "buttonCancel";
         buttonCancel.Size = new Size(75, 25);
         buttonCancel.TabIndex = 2;
@@ -67,7 +67,7 @@ public unsafe class ClassificationMask : Form
         //
         AcceptButton = buttonOK;
         CancelButton = buttonCancel;
-        ClientSize = new Size(280, 461);
+        ClientSize = new Size(280, 531);
         Controls.AddRange(new Control[] { checkedListBoxClasses, buttonOK, buttonCancel });
         FormBorderStyle = FormBorderStyle.FixedDialog;
         MaximizeBox = false;

@@ -128,6 +128,7 @@ public unsafe partial class Form1 : Form
         panel.MouseMove += pcvPanel_MouseMove;
         panel.MouseWheel += pcvPanel_MouseWheel;
         panel.MouseDoubleClick += pcvPanel_MouseDoubleClick;
+        panel.Resize += panelView_Resize;
         return panel;
     }
 
@@ -150,7 +151,7 @@ public unsafe partial class Form1 : Form
 
     private void panelView_Resize(object sender, EventArgs e)
     {
-        if (pcvPanel == null)
+        if (oglThread2 == null)
             return;
 
         pcvPanel.updateSize();

@@ -34,7 +34,6 @@ public class QuickHelp : Form
             "<left button> Digitize a point / drag the view",
             "<right button> Turn the view",
             "<wheel> Zoom, or move the elevation highlight (see <w>)",
-            "<dclick wheel button> Fit view",
             "",
             "Points",
             "<d> Between last two points (Interpret Point)",

@@ -214,6 +214,7 @@ public partial class Settings1 : Form
         ShowInTaskbar = false;
         StartPosition = FormStartPosition.CenterParent;
         Text = "Settings";
+        VisibleChanged += new EventHandler(Settings1_VisibleChanged);
         FormClosing += new FormClosingEventHandler(Settings1_FormClosing);
         ResumeLayout(false);
     }
@@ -337,6 +338,12 @@ public partial class Settings1 : Form
         loadSettings();
         DialogResult = DialogResult.Cancel;
         Close();
+    }
+
+    // A new showing starts without the result of the last one.
+    private void Settings1_VisibleChanged(object sender, EventArgs e)
+    {
+        if (Visible) DialogResult = DialogResult.None;
     }
 
     // Closing the window other than through OK is a Cancel: nothing changed is kept.
