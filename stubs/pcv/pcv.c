@@ -1226,6 +1226,7 @@ int pcvFree(void)
     free(g_traj); g_traj = NULL; g_trajCnt = 0;
     g_avail = 0; g_createCnt = 0; g_chanDirty = 0; g_update = 0; g_stop = 0;
     g_progress = -1; g_text[0] = 0;
+    g_defaultsDone = 0; g_chan = 0;
     pthread_mutex_unlock(&g_mx);
     return 0;
 }

@@ -80,6 +80,24 @@ public static class Ui
         return condition();
     }
 
+    // answers the next dialog of that type when it shows, as a user would
+    public static void Answer<T>(Action<T> answer) where T : Form
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form form in Application.OpenForms)
+                if (form is T dialog && dialog.Visible)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    answer(dialog);
+                    return;
+                }
+        };
+        timer.Start();
+    }
+
     public static string Dir(string name)
     {
         var dir = Path.Combine(Temp, name + "-" + Guid.NewGuid().ToString("N").Substring(0, 6));

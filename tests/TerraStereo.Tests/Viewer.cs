@@ -43,6 +43,25 @@ public static unsafe class Viewer
         return count;
     }
 
+    public static uint[] Image(PcvPanel panel)
+    {
+        var view = panel.rp.view;
+        var image = new uint[view->iSize * view->jSize];
+        for (var i = 0; i < image.Length; i++)
+            image[i] = view->image[i];
+        return image;
+    }
+
+    // how many pixels differ from an earlier image
+    public static int Changed(PcvPanel panel, uint[] before)
+    {
+        var count = 0;
+        for (var i = 0; i < before.Length; i++)
+            if (panel.rp.view->image[i] != before[i])
+                count++;
+        return count;
+    }
+
     // how many columns of the view's image show points
     public static int Width(PcvPanel panel)
     {
