@@ -300,6 +300,8 @@ public unsafe partial class Form1 : Form
     {
         if (e.Button == MouseButtons.Left && leftButtonPressed && !mouseDragged)
             digitize(e.X, e.Y);
+        else if (mouseDragged)
+            renderPCV(true, false);
         leftButtonPressed &= e.Button != MouseButtons.Left;
         middleButtonPressed &= e.Button != MouseButtons.Middle;
         rightButtonPressed &= e.Button != MouseButtons.Right;
