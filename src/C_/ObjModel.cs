@@ -39,18 +39,25 @@ public class ObjModel
                     uvs.Add(float.Parse(v[2], inv));
                     break;
                 case "mtllib" when v.Length >= 2:
-                    material = Path.Combine(Path.GetDirectoryName(path), raw.Trim().Substring(7).Trim());
+                    material = Path.Combine(Path.GetDirectoryName(path), raw.Trim().Substring(6).Trim());
                     break;
                 case "f" when v.Length >= 4:
                     var corners = new (int v, int vt)[v.Length - 1];
+                    var valid = true;
                     for (var i = 1; i < v.Length; i++)
                     {
                         var parts = v[i].Split('/');
                         var vt = parts.Length > 1 && parts[1] != "" ? index(parts[1], uvs.Count / 2) : -1;
-                        allUv &= vt >= 0;
                         corners[i - 1] = (index(parts[0], points.Count), vt);
+                        valid &= corners[i - 1].v >= 0;
                     }
 
+                    // a face naming a vertex that is not there is left out
+                    if (!valid)
+                        break;
+
+                    foreach (var c in corners)
+                        allUv &= c.vt >= 0;
                     for (var i = 1; i + 1 < corners.Length; i++)
                         foreach (var c in new[] { corners[0], corners[i], corners[i + 1] })
                         {
@@ -75,11 +82,12 @@ public class ObjModel
         return model;
     }
 
-    // obj indexes count from 1, negative ones from the end
+    // obj indexes count from 1, negative ones back from the last one read; -1 when there is no such one
     private static int index(string text, int count)
     {
         var i = int.Parse(text, CultureInfo.InvariantCulture);
-        return i < 0 ? count + i : i - 1;
+        i = i < 0 ? count + i : i - 1;
+        return i >= 0 && i < count ? i : -1;
     }
 
     private static string textureFile(string material)
@@ -90,7 +98,7 @@ public class ObjModel
         foreach (var line in File.ReadAllLines(material))
         {
             var trimmed = line.Trim();
-            if (trimmed.StartsWith("map_Kd "))
+            if (trimmed.StartsWith("map_Kd") && trimmed.Length > 6 && char.IsWhiteSpace(trimmed[6]))
                 return Path.Combine(Path.GetDirectoryName(material), trimmed.Substring(7).Trim());
         }
 

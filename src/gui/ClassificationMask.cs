@@ -74,7 +74,7 @@ public unsafe class ClassificationMask : Form
         MinimizeBox = false;
         Name = "ClassificationMask";
         ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent;
+        StartPosition = FormStartPosition.CenterScreen;
         Text = "Classification Visibility";
         VisibleChanged += new EventHandler(ClassificationMask_VisibleChanged);
         FormClosing += new FormClosingEventHandler(ClassificationMask_FormClosing);

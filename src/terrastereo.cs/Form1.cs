@@ -237,13 +237,19 @@ public unsafe partial class Form1 : Form
         oglThreadActive.fireRequest(ThreadOpenGLMessage.RENDER, parameters);
     }
 
+    // Both views render; only the active one is recorded.
     private void updateAllViews()
     {
         var current = pcvPanelActive;
-        setActivePanel(pcvPanel);
-        renderPCV(true, false);
-        setActivePanel(pcvPanel2);
-        renderPCV(true, false);
+        var recording = recordViewToolStripMenuItem.Checked;
+        foreach (var panel in new[] { pcvPanel, pcvPanel2 })
+        {
+            setActivePanel(panel);
+            recordViewToolStripMenuItem.Checked = recording && panel == current;
+            renderPCV(true, false);
+        }
+
+        recordViewToolStripMenuItem.Checked = recording;
         setActivePanel(current);
     }
 

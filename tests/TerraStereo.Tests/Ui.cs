@@ -81,13 +81,13 @@ public static class Ui
     }
 
     // answers the next dialog of that type when it shows, as a user would
-    public static void Answer<T>(Action<T> answer) where T : Form
+    public static void Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
     {
         var timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += (sender, e) =>
         {
             foreach (Form form in Application.OpenForms)
-                if (form is T dialog && dialog.Visible)
+                if (form is T dialog && dialog.Visible && (which == null || which(dialog)))
                 {
                     timer.Stop();
                     timer.Dispose();
