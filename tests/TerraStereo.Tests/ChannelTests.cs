@@ -101,4 +101,27 @@ public unsafe class ChannelTests
             Viewer.Close(form);
         });
     }
+
+    [Fact]
+    public void CreatedChannelIsReportedAndHiresRenderSmoothsTheView()
+    {
+        Ui.Run(() =>
+        {
+            var form = Viewer.Open(Las.TwoBlockProject(Ui.Dir("create")));
+            ulong channels;
+            Module1.pcvGetAvailableChannels(&channels);
+            Assert.Equal(0ul, channels & (1ul << 16));
+            Channel(form, "surfaceChannelToolStripMenuItem");
+            Module1.pcvGetAvailableChannels(&channels);
+            Assert.NotEqual(0ul, channels & (1ul << 16));
+
+            Channel(form, "rGBToolStripMenuItem");
+            var panel = Viewer.Panel(form);
+            // averaged down from a larger render, points show in dimmer shades of their colours
+            Assert.Equal(0, Viewer.Pixels(panel, 0x000000, 0xC0C0C0));
+            Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.D4));
+            Assert.True(Viewer.Pixels(panel, 0x000000, 0xC0C0C0) > 0);
+            Viewer.Close(form);
+        });
+    }
 }

@@ -176,8 +176,19 @@ public unsafe class NavigationTests
             form.digitize(b.x, b.y);
             Assert.Equal(new double[] { 1, 0, 0, 0, 0, 1, 0, -1, 0 }, Round(panel.camera.rotMatrix));
             Assert.True(project->frontClip > 0 && project->backClip > project->frontClip);
-            Assert.Equal(0, Ui.Field<AfterDraw>(form, "afterDraw").digiPoints.Length);
+            Assert.Empty(Ui.Field<AfterDraw>(form, "afterDraw").digiPoints);
             Assert.InRange(Viewer.Pixels(panel), 1, 41 * 5);
+
+            // the mapping section turns to the vertical plane its points fit: here the same, across x
+            Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.Escape));
+            Assert.Equal(0, project->frontClip);
+            Ui.Click(form, "defineMappingCrossSectionToolStripMenuItem");
+            a = Screen(panel, 1005, 2010, 10);
+            b = Screen(panel, 1015, 2010, 10);
+            form.digitize(a.x, a.y);
+            form.digitize(b.x, b.y);
+            Assert.Equal(new double[] { 1, 0, 0, 0, 0, 1, 0, -1, 0 }, Round(panel.camera.rotMatrix));
+            Assert.True(project->frontClip > 0);
             Viewer.Close(form);
         });
     }

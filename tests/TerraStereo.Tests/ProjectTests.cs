@@ -102,4 +102,24 @@ public unsafe class ProjectTests
             Viewer.Close(form);
         });
     }
+
+    [Fact]
+    public void ClickingTheProgressBarInterruptsTheWork()
+    {
+        Ui.Run(() =>
+        {
+            var dir = Ui.Dir("interrupt");
+            Las.Write(Path.Combine(dir, "big.las"), Las.Grid(0, 0, 200, 0.25, (x, y) => new LasPoint { Z = 1 }), 0);
+            var prj = Path.Combine(dir, "big.prj");
+            File.WriteAllText(prj, "Block big.las\n");
+            var form = Viewer.Show();
+            Ui.Field<System.Windows.Forms.Timer>(form, "timer1").Stop();
+            form.openProject(prj, false);
+            Ui.Call(form, "toolStripProgressBar1_Click", form, System.EventArgs.Empty);
+            Ui.PumpUntil(() => Module1.pcvCalculateGetProgressStatus() < 0);
+            Assert.Equal("Interrupted", form.checkProgress());
+            Assert.False(Module1.pcvIsProjectLoaded());
+            Viewer.Close(form);
+        });
+    }
 }

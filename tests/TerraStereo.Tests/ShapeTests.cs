@@ -61,8 +61,15 @@ public unsafe class ShapeTests
             Assert.Equal(ShapeType.ST_POLYGON, References(form).Single().type);
             Assert.Empty(Active(form).digiPoints);
             var inside = Screen(Viewer.Panel(form), 1010, 2006, 10);
-            using var frame = Frame(form, Viewer.Panel(form));
-            Assert.Equal(Color.FromArgb(255, 255, 255, 0), frame.GetPixel(inside.x, inside.y));
+            using (var frame = Frame(form, Viewer.Panel(form)))
+                Assert.Equal(Color.FromArgb(255, 255, 255, 0), frame.GetPixel(inside.x, inside.y));
+
+            // Vectors tab: shapes off, and the cross-plane cursor
+            Ui.Field<ComboBox>(form, "comboBoxShapes").SelectedIndex = 0;
+            Ui.Field<ComboBox>(form, "comboBoxCursor").SelectedIndex = 2;
+            using (var frame = Frame(form, Viewer.Panel(form)))
+                Assert.NotEqual(Color.FromArgb(255, 255, 255, 0), frame.GetPixel(inside.x, inside.y));
+            Assert.IsType<Cursor2xPlane>(Ui.Field<StereoCursor>(Ui.Field<ThreadOpenGL>(form, "oglThread2"), "cursor"));
             Viewer.Close(form);
         });
     }
