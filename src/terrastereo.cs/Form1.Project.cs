@@ -183,57 +183,23 @@ public unsafe partial class Form1
         fitView();
     }
 
-    private void trackBarPointSize_Scroll(object sender, EventArgs e)
-    {
-        updateAllViews();
-    }
+    private void trackBarPointSize_Scroll(object sender, EventArgs e) => updateAllViews();
+    private void trackBarPerspective_Scroll(object sender, EventArgs e) => updateAllViews();
 
-    private void trackBarPerspective_Scroll(object sender, EventArgs e)
+    // a radio button of the Display tab: the views follow the one that is checked
+    private void updateWhenChecked(RadioButton button)
     {
-        updateAllViews();
-    }
-
-    private void radioButtonRenderingFine_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioButtonRenderingFine.Checked)
+        if (button.Checked)
             updateAllViews();
     }
 
-    private void radioButtonRenderingStandard_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioButtonRenderingStandard.Checked)
-            updateAllViews();
-    }
-
-    private void radioButtonRenderingFast_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioButtonRenderingFast.Checked)
-            updateAllViews();
-    }
-
-    private void radioButtonContrastOff_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioButtonContrastOff.Checked)
-            updateAllViews();
-    }
-
-    private void radioButtonContrastMedium_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioButtonContrastMedium.Checked)
-            updateAllViews();
-    }
-
-    private void radioButtonContrastStrong_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioButtonContrastStrong.Checked)
-            updateAllViews();
-    }
-
-    private void radioButtonCameraOn_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioButtonCameraOn.Checked)
-            updateAllViews();
-    }
+    private void radioButtonRenderingFine_CheckedChanged(object sender, EventArgs e) => updateWhenChecked(radioButtonRenderingFine);
+    private void radioButtonRenderingStandard_CheckedChanged(object sender, EventArgs e) => updateWhenChecked(radioButtonRenderingStandard);
+    private void radioButtonRenderingFast_CheckedChanged(object sender, EventArgs e) => updateWhenChecked(radioButtonRenderingFast);
+    private void radioButtonContrastOff_CheckedChanged(object sender, EventArgs e) => updateWhenChecked(radioButtonContrastOff);
+    private void radioButtonContrastMedium_CheckedChanged(object sender, EventArgs e) => updateWhenChecked(radioButtonContrastMedium);
+    private void radioButtonContrastStrong_CheckedChanged(object sender, EventArgs e) => updateWhenChecked(radioButtonContrastStrong);
+    private void radioButtonCameraOn_CheckedChanged(object sender, EventArgs e) => updateWhenChecked(radioButtonCameraOn);
 
     // Parallel projection keeps the size of what is under the view's centre.
     private void radioButtonCameraOff_CheckedChanged(object sender, EventArgs e)
@@ -252,47 +218,15 @@ public unsafe partial class Form1
         updateAllViews();
     }
 
-    private void radioButtonStereoOff_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioButtonStereoOff.Checked)
-            updateAllViews();
-    }
+    private void radioButtonStereoOff_CheckedChanged(object sender, EventArgs e) => updateWhenChecked(radioButtonStereoOff);
+    private void radioButtonStereoAuto_CheckedChanged(object sender, EventArgs e) => updateWhenChecked(radioButtonStereoAuto);
 
-    private void radioButtonStereoAuto_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioButtonStereoAuto.Checked)
-            updateAllViews();
-    }
-
-    private void trackBarDensity_Scroll(object sender, EventArgs e)
-    {
-        updateAllViews();
-    }
-
-    private void trackBarGroundGradientContrast_Scroll(object sender, EventArgs e)
-    {
-        updateAllViews();
-    }
-
-    private void trackBarGroundLevel_Scroll(object sender, EventArgs e)
-    {
-        updateAllViews();
-    }
-
-    private void trackBarIntensityLowLimit_Scroll(object sender, EventArgs e)
-    {
-        updateAllViews();
-    }
-
-    private void trackBarGammaIntensity_Scroll(object sender, EventArgs e)
-    {
-        updateAllViews();
-    }
-
-    private void trackBarRgbIntensityRatio_Scroll(object sender, EventArgs e)
-    {
-        updateAllViews();
-    }
+    private void trackBarDensity_Scroll(object sender, EventArgs e) => updateAllViews();
+    private void trackBarGroundGradientContrast_Scroll(object sender, EventArgs e) => updateAllViews();
+    private void trackBarGroundLevel_Scroll(object sender, EventArgs e) => updateAllViews();
+    private void trackBarIntensityLowLimit_Scroll(object sender, EventArgs e) => updateAllViews();
+    private void trackBarGammaIntensity_Scroll(object sender, EventArgs e) => updateAllViews();
+    private void trackBarRgbIntensityRatio_Scroll(object sender, EventArgs e) => updateAllViews();
 
     // Elevation levels: a bar step is 0.1 m; the bar writes its level into the box, a typed level moves the
     // bar, and the level goes to both views.

@@ -104,16 +104,6 @@ public unsafe class NavigationTests
 
     private static double[] Round(double[] m) => Array.ConvertAll(m, v => Math.Round(v, 6) + 0.0);
 
-    // where a project point shows in the view
-    private static (int x, int y) Screen(PcvPanel panel, double x, double y, double z)
-    {
-        var p = new Point3Dd { x = x, y = y, z = z };
-        int xl, xr, sy;
-        float depth, ppm;
-        Module1.pcvCalculateProjection(&xl, &xr, &sy, &depth, &ppm, &p, panel.rp.view);
-        return (xl, sy);
-    }
-
     [Fact]
     public void ClipsHidePointsAndResetShowsAll()
     {
@@ -122,8 +112,8 @@ public unsafe class NavigationTests
             var form = Viewer.Open(Las.TwoBlockProject(Ui.Dir("clip")));
             var panel = Viewer.Panel(form);
             var all = Viewer.Pixels(panel);
-            var west = Screen(panel, 1010, 2010, 10);
-            var east = Screen(panel, 1030, 2010, 20);
+            var west = Viewer.Screen(panel, 1010, 2010, 10);
+            var east = Viewer.Screen(panel, 1030, 2010, 20);
             Mouse(form, "pcvPanel_MouseMove", MouseButtons.None, west.x, west.y);
             Key(form, Keys.C | Keys.Shift);
             Assert.Equal(0, Viewer.Pixels(panel, 0xFFFFFF, 0xFFFFFF));
@@ -170,8 +160,8 @@ public unsafe class NavigationTests
             Ui.Click(form, "defineCrossSectionToolStripMenuItem");
             var project = panel.rp.view;
             // two points of the west block, along x
-            var a = Screen(panel, 1005, 2010, 10);
-            var b = Screen(panel, 1015, 2010, 10);
+            var a = Viewer.Screen(panel, 1005, 2010, 10);
+            var b = Viewer.Screen(panel, 1015, 2010, 10);
             form.digitize(a.x, a.y);
             form.digitize(b.x, b.y);
             Assert.Equal(new double[] { 1, 0, 0, 0, 0, 1, 0, -1, 0 }, Round(panel.camera.rotMatrix));
@@ -183,8 +173,8 @@ public unsafe class NavigationTests
             Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.Escape));
             Assert.Equal(0, project->frontClip);
             Ui.Click(form, "defineMappingCrossSectionToolStripMenuItem");
-            a = Screen(panel, 1005, 2010, 10);
-            b = Screen(panel, 1015, 2010, 10);
+            a = Viewer.Screen(panel, 1005, 2010, 10);
+            b = Viewer.Screen(panel, 1015, 2010, 10);
             form.digitize(a.x, a.y);
             form.digitize(b.x, b.y);
             Assert.Equal(new double[] { 1, 0, 0, 0, 0, 1, 0, -1, 0 }, Round(panel.camera.rotMatrix));

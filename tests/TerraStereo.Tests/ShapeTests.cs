@@ -11,18 +11,9 @@ namespace TerraStereo.Tests;
 
 public unsafe class ShapeTests
 {
-    private static (int x, int y) Screen(PcvPanel panel, double x, double y, double z)
-    {
-        var p = new Point3Dd { x = x, y = y, z = z };
-        int xl, xr, sy;
-        float depth, ppm;
-        Module1.pcvCalculateProjection(&xl, &xr, &sy, &depth, &ppm, &p, panel.rp.view);
-        return (xl, sy);
-    }
-
     private static void Click(Form1 form, double x, double y, double z)
     {
-        var (sx, sy) = Screen(Viewer.Panel(form), x, y, z);
+        var (sx, sy) = Viewer.Screen(Viewer.Panel(form), x, y, z);
         var panel = Viewer.Panel(form);
         Ui.Call(form, "pcvPanel_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, sx, sy, 0));
         Ui.Call(form, "pcvPanel_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, sx, sy, 0));
@@ -60,7 +51,7 @@ public unsafe class ShapeTests
             Assert.Equal(new[] { "1002.000 2002.000 10.000", "1018.000 2002.000 10.000", "1010.000 2018.000 10.000" }, lines);
             Assert.Equal(ShapeType.ST_POLYGON, References(form).Single().type);
             Assert.Empty(Active(form).digiPoints);
-            var inside = Screen(Viewer.Panel(form), 1010, 2006, 10);
+            var inside = Viewer.Screen(Viewer.Panel(form), 1010, 2006, 10);
             using (var frame = Frame(form, Viewer.Panel(form)))
                 Assert.Equal(Color.FromArgb(255, 255, 255, 0), frame.GetPixel(inside.x, inside.y));
 

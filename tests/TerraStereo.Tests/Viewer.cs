@@ -78,6 +78,16 @@ public static unsafe class Viewer
         return max - min + 1;
     }
 
+    // where a project point shows in the view
+    public static (int x, int y) Screen(PcvPanel panel, double x, double y, double z)
+    {
+        var p = new Point3Dd { x = x, y = y, z = z };
+        int xl, xr, sy;
+        float depth, ppm;
+        Module1.pcvCalculateProjection(&xl, &xr, &sy, &depth, &ppm, &p, panel.rp.view);
+        return (xl, sy);
+    }
+
     public static void Close(Form1 form)
     {
         form.Close();
