@@ -1396,7 +1396,7 @@ unsigned char pcvFindPoint(ProjectionImageData *v, SnapMouse *s)
 unsigned char pcvFindPointBelow(ProjectionImageData *v, SnapMouse *s)
 {
     if (!v || !s) return 0;
-    return findIn(v, s, s->x, s->x, s->y, v->jSize - 1, 0);
+    return findIn(v, s, s->x - 4, s->x + 4, s->y, v->jSize - 1, 0);
 }
 
 int pcvCalculateProjection(int *xl, int *xr, int *y, float *depth, float *pixelsPerMetre, Point3Dd *p,

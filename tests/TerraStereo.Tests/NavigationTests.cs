@@ -88,7 +88,14 @@ public unsafe class NavigationTests
             orientation.SelectedIndex = 0;
             Assert.Equal(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 }, Round(camera.rotMatrix));
 
+            // Attach Camera to Points: the camera keeps two metres above the points below the view's centre
             orientation.SelectedIndex = 2;
+            Ui.Field<Button>(form, "buttonFit").PerformClick();
+            Key(form, Keys.A | Keys.Shift);
+            Assert.Equal(12, camera.camPos[2], 3);
+            Key(form, Keys.A | Keys.Shift);
+            Assert.False(Ui.Field<ToolStripMenuItem>(form, "lockElevationToPointsToolStripMenuItem").Checked);
+
             Ui.Field<RadioButton>(form, "radioButtonViewLockOn").Checked = true;
             var other = Viewer.Panel(form, 2).camera;
             Assert.Equal(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 }, Round(other.rotMatrix));
