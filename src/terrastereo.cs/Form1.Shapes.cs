@@ -110,8 +110,8 @@ public unsafe partial class Form1
 
     private void renderShapes()
     {
-        oglThread.fireRequest(ThreadOpenGLMessage.RENDER, renderParams(pcvPanel));
-        oglThread2.fireRequest(ThreadOpenGLMessage.RENDER, renderParams(pcvPanel2));
+        oglThread.fireRequest(ThreadOpenGLMessage.RENDER, renderParams(pcvPanel, false));
+        oglThread2.fireRequest(ThreadOpenGLMessage.RENDER, renderParams(pcvPanel2, false));
     }
 
     private void activeToolStripMenuItem_Click(object sender, EventArgs e)

@@ -178,30 +178,33 @@ public unsafe partial class Form1 : Form
             Module1.pcvResetStereo(target);
     }
 
-    // Renders the active view: the engine draws the points through its camera, the display thread the rest.
-    // While view lock is on, view 2 follows view 1's position.
-    private void renderPCV(bool renderPoints, bool fast)
+    // Renders the active view; while view lock is on, view 2 follows view 1's position.
+    private void renderPCV(bool renderPoints, bool fast) => renderActiveView(renderPoints, fast, recordViewToolStripMenuItem.Checked);
+
+    private void renderActiveView(bool renderPoints, bool fast, bool recordFrame)
     {
         var panel = pcvPanelActive;
         followPoints(panel);
-        panel.camera.updateViewCam(view);
-        setViewParameters(view);
-        if (fast)
-            view->renderQuality = 2;
-        oglThreadActive.waitIdle();
-        if (renderPoints)
-            _ = Module1.pcvSetView(view);
-        renderOpenGL(recordViewToolStripMenuItem.Checked);
+        renderView(panel, oglThreadActive, renderPoints, fast, recordFrame);
         if (!lockView12 || panel != pcvPanel)
             return;
 
-        var other = pcvPanel2;
-        other.camera.positionUpdate(&view->camPos);
-        other.camera.updateViewCam(other.rp.view);
-        setViewParameters(other.rp.view);
-        oglThread2.waitIdle();
-        _ = Module1.pcvSetView(other.rp.view);
-        oglThread2.fireRequest(ThreadOpenGLMessage.RENDER, renderParams(other));
+        pcvPanel2.camera.positionUpdate(&view->camPos);
+        renderView(pcvPanel2, oglThread2, true, false, false);
+    }
+
+    // One view: the engine draws the points through the view's camera, its display thread the rest.
+    private void renderView(PcvPanel panel, ThreadOpenGL thread, bool renderPoints, bool fast, bool recordFrame)
+    {
+        var target = panel.rp.view;
+        panel.camera.updateViewCam(target);
+        setViewParameters(target);
+        if (fast)
+            target->renderQuality = 2;
+        thread.waitIdle();
+        if (renderPoints)
+            _ = Module1.pcvSetView(target);
+        thread.fireRequest(ThreadOpenGLMessage.RENDER, renderParams(panel, recordFrame));
     }
 
     // Attach Camera to Points: the camera keeps its height above the points below it.
@@ -217,9 +220,10 @@ public unsafe partial class Form1 : Form
         panel.camera.camPos[2] = below.point.z + 2.0;
     }
 
-    private ThreadOpenGLParams renderParams(PcvPanel panel) => new()
+    private ThreadOpenGLParams renderParams(PcvPanel panel, bool recordFrame) => new()
     {
         pcvPanel = panel,
+        recordFrame = recordFrame,
         parentForm = this,
         stereo = radioButtonStereoAuto.Checked ? 1 : 0,
         iSize = panel.rp.view->iSize,
@@ -232,24 +236,19 @@ public unsafe partial class Form1 : Form
     // Draws the active view's last image again, with the shapes and the cursor.
     private void renderOpenGL(bool recordFrame)
     {
-        var parameters = renderParams(pcvPanelActive);
-        parameters.recordFrame = recordFrame;
-        oglThreadActive.fireRequest(ThreadOpenGLMessage.RENDER, parameters);
+        oglThreadActive.fireRequest(ThreadOpenGLMessage.RENDER, renderParams(pcvPanelActive, recordFrame));
     }
 
     // Both views render; only the active one is recorded.
     private void updateAllViews()
     {
         var current = pcvPanelActive;
-        var recording = recordViewToolStripMenuItem.Checked;
         foreach (var panel in new[] { pcvPanel, pcvPanel2 })
         {
             setActivePanel(panel);
-            recordViewToolStripMenuItem.Checked = recording && panel == current;
-            renderPCV(true, false);
+            renderActiveView(true, false, recordViewToolStripMenuItem.Checked && panel == current);
         }
 
-        recordViewToolStripMenuItem.Checked = recording;
         setActivePanel(current);
     }
 
