@@ -13,16 +13,19 @@ public partial class HighResolutionImage
         var image = renderImage(view, (int)width, (int)height);
         Directory.CreateDirectory(recordDir);
         var path = Path.Combine(recordDir, $"hires_{recordCounter++:D5}.png");
-        using (var bitmap = new Bitmap((int)width, (int)height, PixelFormat.Format32bppArgb))
-        {
-            var data = bitmap.LockBits(new Rectangle(0, 0, (int)width, (int)height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-            for (var j = 0; j < height; j++)
-                Marshal.Copy(image, j * (int)width, data.Scan0 + j * data.Stride, (int)width);
-            bitmap.UnlockBits(data);
-            bitmap.Save(path, ImageFormat.Png);
-        }
-
+        savePng(image, (int)width, (int)height, false, path);
         return path;
+    }
+
+    // ARGB pixels saved as a PNG file; bottomUp when the first row is the image's bottom (as GL reads it)
+    public static void savePng(int[] pixels, int width, int height, bool bottomUp, string path)
+    {
+        using var bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+        var data = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+        for (var j = 0; j < height; j++)
+            Marshal.Copy(pixels, (bottomUp ? height - 1 - j : j) * width, data.Scan0 + j * data.Stride, width);
+        bitmap.UnlockBits(data);
+        bitmap.Save(path, ImageFormat.Png);
     }
 
     // the view rendered by the engine at another size, as ARGB pixels, top row first
