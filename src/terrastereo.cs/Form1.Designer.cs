@@ -334,6 +334,7 @@ namespace Gui
 			this.toolStripProgressBar1.ToolTipText = "Click on the progress bar to interrupt operation";
 			this.toolStripProgressBar1.Visible = false;
 			this.toolStripProgressBar1.Click += new System.EventHandler(this.toolStripProgressBar1_Click);
+			this.toolStripProgressBar1.ProgressBar.Click += new System.EventHandler(this.toolStripProgressBar1_Click);
 			// 
 			// toolStripProgressLabel
 			// 

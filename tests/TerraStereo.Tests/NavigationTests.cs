@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using gui;
 using Gui;
@@ -11,6 +12,17 @@ public unsafe class NavigationTests
 {
     private static void Mouse(Form1 form, string handler, MouseButtons button, int x, int y, int delta = 0) =>
         Ui.Call(form, handler, Viewer.Panel(form), new MouseEventArgs(button, 1, x, y, delta));
+
+    // Mono sends the wheel to the control that has the focus, which the view takes when the pointer enters it
+    private static void Wheel(Form1 form, int delta)
+    {
+        Ui.Call(Viewer.Panel(form), "OnMouseEnter", EventArgs.Empty);
+        var focused = Focused(form);
+        Ui.Call(focused, "WndProc", Message.Create(focused.Handle, 0x020A, (IntPtr)(delta << 16), IntPtr.Zero));
+    }
+
+    private static Control Focused(Control control) =>
+        control.Focused ? control : control.Controls.Cast<Control>().Select(Focused).FirstOrDefault(c => c != null);
 
     private static void Key(Form1 form, Keys key) => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(key));
 
@@ -37,13 +49,13 @@ public unsafe class NavigationTests
             Assert.False(Ui.Field<bool>(form, "rightButtonPressed"));
 
             position = (double[])camera.camPos.Clone();
-            Mouse(form, "pcvPanel_MouseWheel", MouseButtons.None, 300, 200, 120);
+            Wheel(form, 120);
             Assert.True(camera.camPos[2] < position[2]);
             Key(form, Keys.W);
             Assert.Equal(1, Ui.Field<int>(form, "wheelOperationMode"));
-            Mouse(form, "pcvPanel_MouseWheel", MouseButtons.None, 300, 200, 240);
+            Wheel(form, 240);
             var highlight = Viewer.Panel(form).rp.view->elevationHighlight;
-            Mouse(form, "pcvPanel_MouseWheel", MouseButtons.None, 300, 200, 120);
+            Wheel(form, 120);
             Assert.Equal(highlight + 0.5f, Viewer.Panel(form).rp.view->elevationHighlight, 3);
             Viewer.Close(form);
         });

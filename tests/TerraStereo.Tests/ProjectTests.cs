@@ -115,7 +115,7 @@ public unsafe class ProjectTests
             var form = Viewer.Show();
             Ui.Field<System.Windows.Forms.Timer>(form, "timer1").Stop();
             form.openProject(prj, false);
-            Ui.Call(form, "toolStripProgressBar1_Click", form, System.EventArgs.Empty);
+            Ui.Call(Ui.Field<System.Windows.Forms.ToolStripProgressBar>(form, "toolStripProgressBar1").ProgressBar, "OnClick", System.EventArgs.Empty);
             Ui.PumpUntil(() => Module1.pcvCalculateGetProgressStatus() < 0);
             Assert.Equal("Interrupted", form.checkProgress());
             Assert.False(Module1.pcvIsProjectLoaded());

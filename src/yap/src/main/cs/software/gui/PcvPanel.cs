@@ -11,6 +11,8 @@ public unsafe class RenderParams
 }
 
 // A view panel: its camera, its engine view with the image buffers, and where its recorded images go.
+// It takes the focus under the pointer, so that the wheel and the keys reach the view (Mono sends them to
+// the focused control).
 public unsafe class PcvPanel : Panel
 {
     public DualBufferCamera camera = new();
@@ -25,7 +27,7 @@ public unsafe class PcvPanel : Panel
     {
         this.maxWidth = maxWidth;
         this.maxHeight = maxHeight;
-        SetStyle(ControlStyles.Opaque | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
+        SetStyle(ControlStyles.Opaque | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.Selectable, true);
         var pixels = (long)maxWidth * maxHeight;
         var view = (ProjectionImageData*)Marshal.AllocHGlobal(sizeof(ProjectionImageData));
         *view = default;
@@ -55,6 +57,18 @@ public unsafe class PcvPanel : Panel
     {
         rp.view->iSize = Math.Max(1, Math.Min(ClientSize.Width, maxWidth));
         rp.view->jSize = Math.Max(1, Math.Min(ClientSize.Height, maxHeight));
+    }
+
+    protected override void OnMouseEnter(EventArgs e)
+    {
+        Focus();
+        base.OnMouseEnter(e);
+    }
+
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+        Focus();
+        base.OnMouseDown(e);
     }
 
     public void setRecordDir(string dir)
