@@ -143,6 +143,7 @@ public unsafe partial class Form1 : Form
         {
             if (id == 2 || curStereoMode == 2) needsRedraw = true;
             swapLR = curStereoMode == 3;
+            oglThread.swapLR = oglThread2.swapLR = swapLR;
         }
 
         if (Convert.ToInt32(settings.textBoxImageWidth.Text) > oldW) needsRedraw = true;

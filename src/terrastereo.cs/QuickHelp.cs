@@ -31,8 +31,9 @@ public class QuickHelp : Form
         textBoxHelp.Text = string.Join(Environment.NewLine, new[]
         {
             "Mouse",
-            "<left button> Digitize a point / drag the view",
-            "<right button> Turn the view",
+            "<left button> Digitize a point / drag: turn the view",
+            "<right button> Drag: move the view sideways",
+            "<middle button> Drag: move the view forwards/back",
             "<wheel> Zoom, or move the elevation highlight (see <w>)",
             "",
             "Points",

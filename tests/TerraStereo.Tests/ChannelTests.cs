@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using gui;
 using Gui;
@@ -9,6 +10,8 @@ namespace TerraStereo.Tests;
 // intensity 3000, z 20.
 public unsafe class ChannelTests
 {
+    private static double Red(uint[] image) => image.Average(c => (double)((c >> 16) & 255));
+
     private static void Channel(Form1 form, string item)
     {
         Ui.Click(form, item);
@@ -117,10 +120,12 @@ public unsafe class ChannelTests
 
             Channel(form, "rGBToolStripMenuItem");
             var panel = Viewer.Panel(form);
-            // averaged down from a larger render, points show in dimmer shades of their colours
-            Assert.Equal(0, Viewer.Pixels(panel, 0x000000, 0xC0C0C0));
+            // averaged down from a render five times larger: as bright as the view, spread in softer shades
+            var before = Viewer.Image(panel);
+            var lit = Viewer.Pixels(panel);
             Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.D4));
-            Assert.True(Viewer.Pixels(panel, 0x000000, 0xC0C0C0) > 0);
+            Assert.InRange(Red(Viewer.Image(panel)) / Red(before), 0.8, 1.25);
+            Assert.True(Viewer.Pixels(panel) > lit);
             Viewer.Close(form);
         });
     }

@@ -83,6 +83,31 @@ public unsafe class SnapshotTests
     }
 
     [Fact]
+    public void StereoModeFromSettingsShowsAtTheNextRender()
+    {
+        Ui.Run(() =>
+        {
+            var form = Open(out var dir);
+            Ui.Field<RadioButton>(form, "radioButtonStereoAuto").Checked = true;
+            Ui.Answer<Settings1>(dialog =>
+            {
+                dialog.comboBoxStereoMode.SelectedIndex = 2;
+                dialog.AcceptButton.PerformClick();
+            });
+            Ui.Click(form, "settingsToolStripMenuItem");
+            Ui.Click(form, "takeASnapshotToolStripMenuItem");
+            var left = Viewer.Image(Viewer.Panel(form)).Select(c => (int)(c >> 16) & 255).ToArray();
+            var view = Viewer.Panel(form).rp.view;
+            var right = left.Select((c, i) => (int)(view->imageRight[i] >> 16) & 255).ToArray();
+            var red = Read(Path.Combine(dir, Saved(form, dir, 1)[0]), out _).Select(c => c >> 16).ToArray();
+            // cyan/red: the right eye's image shows in red, where the two eyes' images differ
+            Assert.True(left.Where((c, i) => c != right[i]).Count() > 100);
+            Assert.InRange(red.Where((c, i) => c != right[i]).Count(), 0, 100);
+            Viewer.Close(form);
+        });
+    }
+
+    [Fact]
     public void RecordingWhileTurningSavesEveryRenderNumbered()
     {
         Ui.Run(() =>

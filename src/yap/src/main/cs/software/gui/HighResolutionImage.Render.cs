@@ -38,7 +38,9 @@ public partial class HighResolutionImage
         hires.jSize = height;
         hires.zoom *= factor;
         hires.scale *= factor;
-        hires.pointSize *= factor;
+        // the engine draws a point at least a pixel wide, in whole pixels: the factor applies to the size the
+        // view draws, rounded up so that no point shows smaller than in the view
+        hires.pointSize = (float)Math.Ceiling(Math.Max(1f, view->pointSize) * factor);
         hires.stereo = 0;
         hires.image = (uint*)Marshal.AllocHGlobal(pixels * 4);
         hires.imageRight = null;
