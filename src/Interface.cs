@@ -830,6 +830,7 @@ public unsafe partial class Form1 : Form
         threadOpenGLParams.lineMode = comboBoxLines.SelectedIndex;
         oglThread.fireRequest(ThreadOpenGLMessage.SET_SHAPE, threadOpenGLParams);
         oglThread2.fireRequest(ThreadOpenGLMessage.SET_SHAPE, threadOpenGLParams);
+        renderShapes();
     }
 
     private void clearModelsToolStripMenuItem_Click(object sender, EventArgs e)

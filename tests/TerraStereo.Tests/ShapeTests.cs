@@ -65,6 +65,57 @@ public unsafe class ShapeTests
         });
     }
 
+    private static readonly Color Yellow = Color.FromArgb(255, 255, 255, 0);
+
+    [Fact]
+    public void AChainAfterASinglePointShowsItsLinesWhileItGrows()
+    {
+        Ui.Run(() =>
+        {
+            var form = Viewer.Open(Las.TwoBlockProject(Ui.Dir("chain")));
+            Ui.Click(form, "singlePointToolStripMenuItem");
+            Click(form, 1005, 2005, 10);
+            Ui.Call(form, "pcvPanel_MouseDoubleClick", Viewer.Panel(form), new MouseEventArgs(MouseButtons.Right, 2, 0, 0, 0));
+            Ui.Click(form, "chainToolStripMenuItem");
+            Click(form, 1002, 2010, 10);
+            Click(form, 1018, 2010, 10);
+            var middle = Viewer.Screen(Viewer.Panel(form), 1010, 2010, 10);
+            using var frame = Frame(form, Viewer.Panel(form));
+            Assert.Equal(Yellow, frame.GetPixel(middle.x, middle.y));
+            Viewer.Close(form);
+        });
+    }
+
+    // A line on the east block's surface (z 20), lowered as on uneven ground, then well below it.
+    [Fact]
+    public void LineDepthModesHideWhatLiesBehindThePoints()
+    {
+        Ui.Run(() =>
+        {
+            var form = Viewer.Open(Las.TwoBlockProject(Ui.Dir("depth")));
+            Click(form, 1024, 2010, 20);
+            Click(form, 1036, 2010, 20);
+            var middle = Viewer.Screen(Viewer.Panel(form), 1030, 2010, 20);
+            var points = Active(form).digiPoints;
+            Ui.Field<TrackBar>(form, "trackBarPointSize").Value = 1000000;
+            var lines = Ui.Field<ComboBox>(form, "comboBoxLines");
+            Color Shown(int mode, double lower)
+            {
+                for (var i = 0; i < points.Length; i++)
+                    points[i].z = 20 - lower;
+                lines.SelectedIndex = mode;
+                using var frame = Frame(form, Viewer.Panel(form));
+                return frame.GetPixel(middle.x, middle.y);
+            }
+
+            Assert.Equal(Yellow, Shown(1, 3));
+            Assert.NotEqual(Yellow, Shown(2, 0.05));
+            Assert.Equal(Yellow, Shown(3, 0.05));
+            Assert.NotEqual(Yellow, Shown(3, 3));
+            Viewer.Close(form);
+        });
+    }
+
     [Fact]
     public void ClosingRulesInterpretAndClear()
     {
