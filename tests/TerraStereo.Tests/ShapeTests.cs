@@ -19,6 +19,8 @@ public unsafe class ShapeTests
         Ui.Call(form, "pcvPanel_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, sx, sy, 0));
     }
 
+    private static readonly Color Yellow = Color.FromArgb(255, 255, 255, 0);
+
     private static AfterDraw Active(Form1 form) => Ui.Field<AfterDraw>(form, "afterDraw");
 
     private static AfterDraw[] References(Form1 form) => Ui.Field<AfterDraw[]>(form, "refDraw");
@@ -53,19 +55,17 @@ public unsafe class ShapeTests
             Assert.Empty(Active(form).digiPoints);
             var inside = Viewer.Screen(Viewer.Panel(form), 1010, 2006, 10);
             using (var frame = Frame(form, Viewer.Panel(form)))
-                Assert.Equal(Color.FromArgb(255, 255, 255, 0), frame.GetPixel(inside.x, inside.y));
+                Assert.Equal(Yellow, frame.GetPixel(inside.x, inside.y));
 
             // Vectors tab: shapes off, and the cross-plane cursor
             Ui.Field<ComboBox>(form, "comboBoxShapes").SelectedIndex = 0;
             Ui.Field<ComboBox>(form, "comboBoxCursor").SelectedIndex = 2;
             using (var frame = Frame(form, Viewer.Panel(form)))
-                Assert.NotEqual(Color.FromArgb(255, 255, 255, 0), frame.GetPixel(inside.x, inside.y));
+                Assert.NotEqual(Yellow, frame.GetPixel(inside.x, inside.y));
             Assert.IsType<Cursor2xPlane>(Ui.Field<StereoCursor>(Ui.Field<ThreadOpenGL>(form, "oglThread2"), "cursor"));
             Viewer.Close(form);
         });
     }
-
-    private static readonly Color Yellow = Color.FromArgb(255, 255, 255, 0);
 
     [Fact]
     public void AChainAfterASinglePointShowsItsLinesWhileItGrows()
