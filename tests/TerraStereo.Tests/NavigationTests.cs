@@ -13,10 +13,14 @@ public unsafe class NavigationTests
     private static void Mouse(Form1 form, string handler, MouseButtons button, int x, int y, int delta = 0) =>
         Ui.Call(form, handler, Viewer.Panel(form), new MouseEventArgs(button, 1, x, y, delta));
 
-    // Mono sends the wheel to the control that has the focus, which the view takes when the pointer enters it
-    private static void Wheel(Form1 form, int delta)
+    // Mono sends the wheel to the control that has the focus, which the view takes when the pointer enters it,
+    // or moves in it (Mono raises no MouseEnter when a dialog closes over the view)
+    private static void Wheel(Form1 form, int delta, bool enter = true)
     {
-        Ui.Call(Viewer.Panel(form), "OnMouseEnter", EventArgs.Empty);
+        if (enter)
+            Ui.Call(Viewer.Panel(form), "OnMouseEnter", EventArgs.Empty);
+        else
+            Ui.Call(Viewer.Panel(form), "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 300, 200, 0));
         var focused = Focused(form);
         Ui.Call(focused, "WndProc", Message.Create(focused.Handle, 0x020A, (IntPtr)(delta << 16), IntPtr.Zero));
     }
@@ -55,7 +59,8 @@ public unsafe class NavigationTests
             Assert.Equal(1, Ui.Field<int>(form, "wheelOperationMode"));
             Wheel(form, 240);
             var highlight = Viewer.Panel(form).rp.view->elevationHighlight;
-            Wheel(form, 120);
+            Ui.Field<ComboBox>(form, "comboBoxOrientation").Focus();
+            Wheel(form, 120, enter: false);
             Assert.Equal(highlight + 0.5f, Viewer.Panel(form).rp.view->elevationHighlight, 3);
             Viewer.Close(form);
         });

@@ -65,6 +65,14 @@ public unsafe class PcvPanel : Panel
         base.OnMouseEnter(e);
     }
 
+    // Mono raises no MouseEnter when a menu or dialog closes over the view, only MouseMove
+    protected override void OnMouseMove(MouseEventArgs e)
+    {
+        if (!Focused)
+            Focus();
+        base.OnMouseMove(e);
+    }
+
     protected override void OnMouseDown(MouseEventArgs e)
     {
         Focus();
