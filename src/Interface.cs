@@ -657,12 +657,10 @@ public unsafe partial class Form1 : Form
     {
         oglThread.fireRequest(ThreadOpenGLMessage.END_THREAD, null);
         oglThread2.fireRequest(ThreadOpenGLMessage.END_THREAD, null);
-        if (threadHandle.IsAlive)
-            while (threadHandle2.IsAlive)
-            {
-                Module1.Sleep(1);
-                if (!threadHandle.IsAlive) break;
-            }
+        while (threadHandle.IsAlive || threadHandle2.IsAlive)
+        {
+            Module1.Sleep(1);
+        }
 
         _ = Module1.pcvFree();
     }

@@ -16,11 +16,17 @@ public class StartTests
             form.Show();
             Ui.Pump(500);
             Assert.True(Ui.Field<Panel>(form, "pcvPanel").IsHandleCreated);
-            Assert.True(Ui.Field<System.Threading.Thread>(form, "threadHandle").IsAlive);
+            var thread = Ui.Field<System.Threading.Thread>(form, "threadHandle");
+            Assert.True(thread.IsAlive);
             var thread2 = Ui.Field<System.Threading.Thread>(form, "threadHandle2");
+
+            // the engine's data is freed on closing only when neither display thread draws any more
+            var threadsAlive = true;
+            form.FormClosing += (sender, e) => threadsAlive = thread.IsAlive || thread2.IsAlive;
             Ui.Click(form, "exitToolStripMenuItem");
             Ui.Pump(200);
             Assert.True(form.IsDisposed);
+            Assert.False(threadsAlive);
             Assert.True(thread2.Join(5000));
         });
     }
