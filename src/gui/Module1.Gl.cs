@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace gui
 {
-    // The few GL/GLU calls the display thread needs beside those the first part declares.
+    // The few GL/GLU and Windows calls the display thread needs beside those the first part declares.
     internal partial class Module1
     {
         [DllImport("glu32.dll", EntryPoint = "gluTessCallback", CallingConvention = CallingConvention.Cdecl)]
@@ -23,5 +23,8 @@ namespace gui
 
         [DllImport("opengl32.dll", EntryPoint = "glClear", CallingConvention = CallingConvention.Cdecl)]
         internal extern static void glClear(uint p0);
+
+        [DllImport("user32.dll", EntryPoint = "ReleaseDC", CallingConvention = CallingConvention.Cdecl)]
+        internal extern static unsafe int ReleaseDC(HWND__* p0, HDC__* p1);
     }
 }

@@ -596,7 +596,7 @@ namespace Gui
             }
             else
             {
-                radioButtonSnapOff.Checked = true;
+                snapOff();
             }
         }
 

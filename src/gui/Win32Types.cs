@@ -21,8 +21,19 @@ public struct tagMSG
 {
 }
 
+// the pixel format that ChoosePixelFormat matches, laid out as gdi32 reads it
+[StructLayout(LayoutKind.Sequential)]
 public struct tagPIXELFORMATDESCRIPTOR
 {
+    public ushort nSize;
+    public ushort nVersion;
+    public uint dwFlags;
+    public byte iPixelType;
+    public byte cColorBits;
+    public byte cRedBits, cRedShift, cGreenBits, cGreenShift, cBlueBits, cBlueShift, cAlphaBits, cAlphaShift;
+    public byte cAccumBits, cAccumRedBits, cAccumGreenBits, cAccumBlueBits, cAccumAlphaBits;
+    public byte cDepthBits, cStencilBits, cAuxBuffers, iLayerType, bReserved;
+    public uint dwLayerMask, dwVisibleMask, dwDamageMask;
 }
 
 public struct GLUtesselator

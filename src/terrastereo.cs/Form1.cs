@@ -147,6 +147,9 @@ public unsafe partial class Form1 : Form
         components?.Dispose();
         closeSpaceMouse();
         classificationMask.Dispose();
+        Marshal.FreeHGlobal((IntPtr)views);
+        views = null;
+        pcvPanel3.Dispose();
     }
 
     private void panelView_Resize(object sender, EventArgs e)

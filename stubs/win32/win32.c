@@ -39,6 +39,8 @@ int ShowCursor(int show) { return __sync_add_and_fetch(&cursor_count, show ? 1 :
 
 void *GetDC(void *hwnd) { return hwnd; }
 
+int ReleaseDC(void *hwnd, void *hdc) { return hdc == hwnd; }   /* the window is its own DC: nothing to free */
+
 int PeekMessageW(void *msg, void *hwnd, uint32_t a, uint32_t b, uint32_t c) { return 0; }
 
 /* gdi32 */

@@ -67,6 +67,32 @@ public unsafe class ShapeTests
         });
     }
 
+    // An L whose fill fans out from its first corner; the view looks north along the ground from between
+    // its first two corners and the rest, so that those two lie behind the viewer.
+    [Fact]
+    public void AFilledPolygonPartlyBehindTheViewerDrawsNothingOutsideIt()
+    {
+        Ui.Run(() =>
+        {
+            var form = Viewer.Open(Las.TwoBlockProject(Ui.Dir("behind")));
+            foreach (var (x, y) in new[] { (1002, 2002), (1018, 2002), (1018, 2006), (1006, 2006), (1006, 2018), (1002, 2018) })
+                Click(form, x, y, 10);
+            Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.P | Keys.Shift));
+            Ui.Field<ComboBox>(form, "comboBoxOrientation").SelectedIndex = 2;
+            Viewer.Panel(form).camera.camPos = new double[] { 1010, 2004, 11 };
+            using var frame = Frame(form, Viewer.Panel(form));
+            var outside = Viewer.Screen(Viewer.Panel(form), 1010, 2009, 10);
+            Assert.NotEqual(Yellow, frame.GetPixel(outside.x, outside.y));
+
+            // nor a line from the last corner to the third, past the two behind
+            var across = Viewer.Screen(Viewer.Panel(form), 1010, 2012, 10);
+            for (var dx = -1; dx <= 1; dx++)
+            for (var dy = -1; dy <= 1; dy++)
+                Assert.NotEqual(Yellow, frame.GetPixel(across.x + dx, across.y + dy));
+            Viewer.Close(form);
+        });
+    }
+
     [Fact]
     public void AChainAfterASinglePointShowsItsLinesWhileItGrows()
     {
