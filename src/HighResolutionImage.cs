@@ -1,12 +1,10 @@
 using System;
 using System.Drawing.Imaging;
 
-using uint32 = System.UInt32;
-
 public partial class HighResolutionImage
 {
 	public string recordDir;
-	public uint32 recordCounter;
+	public uint recordCounter;
 	public HighResolutionImage()
 	{
 		recordCounter = 0;

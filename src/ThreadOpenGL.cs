@@ -4,11 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Runtime.ExceptionServices;
 
-using uint8 = System.Byte;
-using uint32 = System.UInt32;
-using sint16 = System.Int16;
-using sint32 = System.Int32;
-
 public class ThreadOpenGLParams
 {
     public PcvPanel pcvPanel;
@@ -30,18 +25,18 @@ public class ThreadOpenGLParams
     public int lineMode; 
 
     public int pointCnt;
-    public unsafe sint32* points;
+    public unsafe int* points;
 
     public int triangleCnt;
-    public unsafe sint32* triIndexes;
+    public unsafe int* triIndexes;
 
     public int tetraCnt;
-    public unsafe sint32* tetIndexes;
+    public unsafe int* tetIndexes;
 
-    public unsafe uint32* pointColors;
-    public unsafe uint32* tetraColors;
+    public unsafe uint* pointColors;
+    public unsafe uint* tetraColors;
 
-    public unsafe sint32* uvIndexes;
+    public unsafe int* uvIndexes;
     public unsafe float* uvs;
     public System.Drawing.Bitmap texture;
 }
@@ -56,7 +51,7 @@ public partial class ThreadOpenGL:IDisposable
 
     readonly Mutex mutex;
     bool busy;
-    sint32 actionResult;
+    int actionResult;
 
     public void fireRequest(ThreadOpenGLMessage request, ThreadOpenGLParams @params)
     {
@@ -85,7 +80,7 @@ break;
         if (ret != ThreadOpenGLMessage.IDLE)
         {
             busy = true;
-            actionResult = (sint32) ThreadOpenGLResult.NO_RESULT;
+            actionResult = (int) ThreadOpenGLResult.NO_RESULT;
         }
 
         mutex.ReleaseMutex();
@@ -93,11 +88,11 @@ break;
         return(ret);
     }
 
-    public sint32 waitIdle()
+    public int waitIdle()
     {
         bool idle = false, noRequest = false;
 
-        sint32 result = (sint32) ThreadOpenGLResult.NO_RESULT;
+        int result = (int) ThreadOpenGLResult.NO_RESULT;
         while (!idle || !noRequest)
         {
             mutex.WaitOne();
@@ -115,7 +110,7 @@ break;
         return(result);
     }
 
-    void endAction(sint32 result)
+    void endAction(int result)
     {
         mutex.WaitOne();
         busy = false;
