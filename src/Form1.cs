@@ -142,7 +142,7 @@ public unsafe partial class Form1 : Form
     }
 
     // Form1's destructor: what it holds beside the controls.
-    private void ahv()
+    private void destroy()
     {
         components?.Dispose();
         closeSpaceMouse();

@@ -859,7 +859,7 @@ public unsafe partial class Form1 : Form
         {
             try
             {
-                ahv();
+                destroy();
             }
             finally
             {

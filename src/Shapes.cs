@@ -44,7 +44,7 @@ namespace glm.detail
 {
     // glm's 3x3 float matrix, rows as in the cameras' rotMatrix
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct o
+    public unsafe struct mat3
     {
         public fixed float m[9];
     }
@@ -58,7 +58,7 @@ public partial class AfterDraw
         digiPoints = new Point3Dm[0];
         thinnerConstant = 1;
         type = isChain ? ShapeType.ST_LINE : ShapeType.ST_POINT;
-        camR = (glm.detail.o*)Module1.@new((ulong)sizeof(glm.detail.o));
+        camR = (glm.detail.mat3*)Module1.@new((ulong)sizeof(glm.detail.mat3));
         for (var i = 0; i < 9; i++)
             camR->m[i] = i % 4 == 0 ? 1f : 0f;
     }
@@ -119,7 +119,7 @@ public partial class AfterDraw
 
 public partial class Glm2Managed
 {
-    public static unsafe void getRotMatrix(glm.detail.o* m, float* rotMatrix)
+    public static unsafe void getRotMatrix(glm.detail.mat3* m, float* rotMatrix)
     {
         for (var i = 0; i < 9; i++)
             rotMatrix[i] = m->m[i];

@@ -136,15 +136,15 @@ public class ActiveShape
         bool flag = analgyph;
         if (flag)
         {
-            this.vertexShaderSrc = Module1.gm;
+            this.vertexShaderSrc = Module1.shapeAnaglyphVertexShader;
             this.geometryShaderSrc = (sbyte*)null;
-            this.fragmentShaderSrc = Module1.gl;
+            this.fragmentShaderSrc = Module1.shapeAnaglyphFragmentShader;
         }
         else
         {
-            this.vertexShaderSrc = Module1.gn;
+            this.vertexShaderSrc = Module1.shapeVertexShader;
             this.geometryShaderSrc = (sbyte*)null;
-            this.fragmentShaderSrc = Module1.gk;
+            this.fragmentShaderSrc = Module1.shapeFragmentShader;
         }
         this.vertex_data = null;
         this.alloc_cnt = 0;
@@ -225,7 +225,7 @@ public partial class AfterDraw : IDisposable
 
     public Point3Dm[] digiPoints;
 
-    public unsafe glm.detail.o* camR;
+    public unsafe glm.detail.mat3* camR;
 
     public Point3Dm s1;
 
@@ -445,7 +445,7 @@ public partial class AfterDraw : IDisposable
 
     public unsafe void setCameraLock_horizontalCrossSection(Point3Dd* camera, float* rotMatrix, double eyeDistance, double zoomScale, double aspectRatio_ivsj, double frontClip, double rearClip)
     {
-        Glm2Managed.getRotMatrix((glm.detail.o*)this.camR, rotMatrix);
+        Glm2Managed.getRotMatrix((glm.detail.mat3*)this.camR, rotMatrix);
         this.adjustCameraLock_horizontalCrossSection(eyeDistance, zoomScale, aspectRatio_ivsj, frontClip, rearClip);
         this.lockType = 1;
         this.isCameraLocked = true;
@@ -494,7 +494,7 @@ namespace glm.detail
         [SpecialName]
         public static unsafe void op_Assign(q* target, q* source)
         {
-            Module1.ace(target, source);
+            Module1.assign(target, source);
         }
     }
 }

@@ -16,14 +16,14 @@ namespace gui
         internal static bool zk;
         internal static bool zm;
         internal static bool zn;
-        internal static int zo;
+        internal static int appDomainRefCount;
         internal static bool zr;
-        internal static ulong zy;
-        internal unsafe static delegate*<void>* zz;
-        internal unsafe static delegate*<void>* aaa;
+        internal static ulong __exit_list_size;
+        internal unsafe static delegate*<void>* __onexitbegin_m;
+        internal unsafe static delegate*<void>* __onexitend_m;
         internal static uint __native_dllmain_reason = uint.MaxValue;
         internal static __enative_startup_state __native_startup_state;
-        internal static object aad;
+        internal static object lockObject;
 
         internal static bool adq() => false;
 
@@ -33,7 +33,7 @@ namespace gui
         {
         }
 
-        internal unsafe static void aei(f.LanguageSupport* support)
+        internal unsafe static void aei(CrtImplementationDetails.LanguageSupport* support)
         {
         }
 
@@ -41,11 +41,11 @@ namespace gui
         {
         }
 
-        internal static void aey(object value) => aad = value;
+        internal static void setLockObject(object value) => lockObject = value;
 
-        internal static object aez() => aad;
+        internal static object getLockObject() => lockObject;
 
-        internal static void afa() => aad = null;
+        internal static void clearLockObject() => lockObject = null;
 
         internal static void _app_exit_callback()
         {
@@ -63,17 +63,17 @@ namespace gui
         {
         }
 
-        internal unsafe static void ace(glm.detail.q* target, glm.detail.q* source) => *target = *source;
+        internal unsafe static void assign(glm.detail.q* target, glm.detail.q* source) => *target = *source;
 
         // GLSL sources of ActiveShape; the display thread draws with the fixed pipeline, so they stay empty.
-        internal unsafe static sbyte* gk => null;
-        internal unsafe static sbyte* gl => null;
-        internal unsafe static sbyte* gm => null;
-        internal unsafe static sbyte* gn => null;
+        internal unsafe static sbyte* shapeFragmentShader => null;
+        internal unsafe static sbyte* shapeAnaglyphFragmentShader => null;
+        internal unsafe static sbyte* shapeAnaglyphVertexShader => null;
+        internal unsafe static sbyte* shapeVertexShader => null;
     }
 }
 
-namespace f
+namespace CrtImplementationDetails
 {
     internal struct Progress
     {
@@ -138,7 +138,7 @@ namespace std
     }
 }
 
-internal struct fz
+internal struct gcroot
 {
     private long handle;
 }

@@ -1,4 +1,4 @@
-using f;
+using CrtImplementationDetails;
 using System;
 using System.Diagnostics;
 using System.Reflection;
@@ -17,25 +17,25 @@ namespace gui
     internal partial class Module1
     {
         [FixedAddressValueType]
-        internal static f.Progress.State yt;
+        internal static CrtImplementationDetails.Progress.State yt;
 
         [FixedAddressValueType]
         internal static bool yv;
 
         [FixedAddressValueType]
-        internal static f.Progress.State yy;
+        internal static CrtImplementationDetails.Progress.State yy;
 
         [FixedAddressValueType]
-        internal static f.Progress.State zb;
+        internal static CrtImplementationDetails.Progress.State zb;
 
         [FixedAddressValueType]
-        internal static int zf;
+        internal static int moduleUninitialized;
 
         [FixedAddressValueType]
-        internal static int zh;
+        internal static int moduleInitialized;
 
         [FixedAddressValueType]
-        internal static f.Progress.State zl;
+        internal static CrtImplementationDetails.Progress.State zl;
 
         [FixedAddressValueType]
         internal static ulong __exit_list_size_app_domain;
@@ -47,10 +47,10 @@ namespace gui
         internal unsafe static delegate*<void>* __onexitend_app_domain;
 
         [FixedAddressValueType]
-        internal static int aab;
+        internal static int lockRefCount;
 
         [FixedAddressValueType]
-        internal unsafe static void* aac;
+        internal unsafe static void* lockHandle;
 
         [DllImport("KERNEL32.dll", EntryPoint = "DecodePointer", CallingConvention = CallingConvention.Winapi)]
         [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -860,7 +860,7 @@ namespace gui
         [SuppressUnmanagedCodeSecurity]
         internal extern static unsafe void glDrawElements(UInt32 p0, int p1, UInt32 p2, void* p3);
 
-        internal static unsafe ulong acd(SByte* _Str, ulong _MaxCount)
+        internal static unsafe ulong strnlen_s(SByte* _Str, ulong _MaxCount)
         {
             ulong result;
             if (_Str == null)
@@ -965,7 +965,7 @@ namespace gui
             Tesselator.instance.active.endCurrentElem();
         }
 
-        internal static ushort acw(int r, int g, int b)
+        internal static ushort rgb565(int r, int g, int b)
         {
             int red = r * 31 + 128;
             int green = g * 63 + 128;
@@ -974,7 +974,7 @@ namespace gui
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static bool adi()
+        internal static bool isSafeForManagedCode()
         {
             bool result;
             if (__native_dllmain_reason == uint.MaxValue)
@@ -988,24 +988,24 @@ namespace gui
             return result;
         }
 
-        internal static void adj(Exception innerException, Exception nestedException)
+        internal static void throwNestedModuleLoadException(Exception innerException, Exception nestedException)
         {
-            throw new f.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+            throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
         }
 
-        internal static void adk(string errorMessage)
+        internal static void throwModuleLoadException(string errorMessage)
         {
-            throw new f.ModuleLoadException(errorMessage);
+            throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
         }
 
-        internal static void adk(string errorMessage, Exception innerException)
+        internal static void throwModuleLoadException(string errorMessage, Exception innerException)
         {
-            throw new f.ModuleLoadException(errorMessage, innerException);
+            throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
         }
 
-        internal static void adl(EventHandler handler)
+        internal static void registerModuleUninitializer(EventHandler handler)
         {
-            f.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+            CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
         }
 
         [SecuritySafeCritical]
@@ -1028,14 +1028,14 @@ namespace gui
             return zm;
         }
 
-        internal static void adv()
+        internal static void resetModuleInitialized()
         {
-            zh = 0;
+            moduleInitialized = 0;
         }
 
-        internal static void adw()
+        internal static void resetModuleUninitialized()
         {
-            zf = 0;
+            moduleUninitialized = 0;
         }
 
         internal static void adx()
@@ -1045,47 +1045,47 @@ namespace gui
 
         internal static void ady()
         {
-            yt = default(f.Progress.State);
+            yt = default(CrtImplementationDetails.Progress.State);
         }
 
         internal static void adz()
         {
-            zb = default(f.Progress.State);
+            zb = default(CrtImplementationDetails.Progress.State);
         }
 
         internal static void aea()
         {
-            zl = default(f.Progress.State);
+            zl = default(CrtImplementationDetails.Progress.State);
         }
 
         internal static void aeb()
         {
-            yy = default(f.Progress.State);
+            yy = default(CrtImplementationDetails.Progress.State);
         }
 
         [SecurityCritical]
-        internal unsafe static void aed(f.LanguageSupport* support)
+        internal unsafe static void initializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* support)
         {
-            aet((fz*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+            gcrootSet((gcroot*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
             adu();
         }
 
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal unsafe static void aeh(f.LanguageSupport* support)
+        internal unsafe static void registerUnloadEvents(CrtImplementationDetails.LanguageSupport* support)
         {
-            aet((fz*)support, "The C++ module failed to load during registration for the unload events.\n");
-            adl(new EventHandler(aem));
+            gcrootSet((gcroot*)support, "The C++ module failed to load during registration for the unload events.\n");
+            registerModuleUninitializer(new EventHandler(domainUnload));
         }
 
         [SecurityCritical]
-        internal static void aej()
+        internal static void callAppExitCallback()
         {
             _app_exit_callback();
         }
 
         [SecurityCritical]
-        internal unsafe static int aek(void* cookie)
+        internal unsafe static int exitInDefaultDomain(void* cookie)
         {
             _exit_callback();
             zk = false;
@@ -1102,12 +1102,12 @@ namespace gui
         [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
         [PrePrepareMethod]
         [SecurityCritical]
-        internal static void aem(object source, EventArgs arguments)
+        internal static void domainUnload(object source, EventArgs arguments)
         {
-            if (zh != 0 && Interlocked.Exchange(ref zf, 1) == 0)
+            if (moduleInitialized != 0 && Interlocked.Exchange(ref moduleUninitialized, 1) == 0)
             {
-                bool lastReference = Interlocked.Decrement(ref zo) == 0;
-                aej();
+                bool lastReference = Interlocked.Decrement(ref appDomainRefCount) == 0;
+                callAppExitCallback();
                 if (lastReference)
                 {
                     ael();
@@ -1118,12 +1118,12 @@ namespace gui
         [DebuggerStepThrough]
         [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
         [SecurityCritical]
-        internal unsafe static void aen(f.LanguageSupport* support, Exception innerException)
+        internal unsafe static void cleanUpAfterLoadFailure(CrtImplementationDetails.LanguageSupport* support, Exception innerException)
         {
             try
             {
-                bool lastReference = Interlocked.Decrement(ref zo) == 0;
-                aej();
+                bool lastReference = Interlocked.Decrement(ref appDomainRefCount) == 0;
+                callAppExitCallback();
                 if (lastReference)
                 {
                     ael();
@@ -1131,40 +1131,40 @@ namespace gui
             }
             catch (Exception ex)
             {
-                adj(innerException, ex);
+                throwNestedModuleLoadException(innerException, ex);
             }
         }
 
         [SecurityCritical]
-        internal unsafe static f.LanguageSupport* aeo(f.LanguageSupport* support)
+        internal unsafe static CrtImplementationDetails.LanguageSupport* languageSupportCreate(CrtImplementationDetails.LanguageSupport* support)
         {
-            aer((fz*)support);
+            gcrootAlloc((gcroot*)support);
             return support;
         }
 
         [SecurityCritical]
-        internal unsafe static void aep(f.LanguageSupport* support)
+        internal unsafe static void languageSupportDestroy(CrtImplementationDetails.LanguageSupport* support)
         {
-            aes((fz*)support);
+            gcrootFree((gcroot*)support);
         }
 
         [DebuggerStepThrough]
         [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
         [SecurityCritical]
-        internal unsafe static void aeq(f.LanguageSupport* support)
+        internal unsafe static void languageSupportInitialize(CrtImplementationDetails.LanguageSupport* support)
         {
             bool registered = false;
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
-                aet((fz*)support, "The C++ module failed to load.\n");
+                gcrootSet((gcroot*)support, "The C++ module failed to load.\n");
                 RuntimeHelpers.PrepareConstrainedRegions();
                 try
                 {
                 }
                 finally
                 {
-                    Interlocked.Increment(ref zo);
+                    Interlocked.Increment(ref appDomainRefCount);
                     registered = true;
                 }
                 aei(support);
@@ -1173,15 +1173,15 @@ namespace gui
             {
                 if (registered)
                 {
-                    aen(support, ex);
+                    cleanUpAfterLoadFailure(support, ex);
                 }
-                adk(aeu((fz*)support), ex);
+                throwModuleLoadException(gcrootGet((gcroot*)support), ex);
             }
         }
 
         [SecuritySafeCritical]
         [DebuggerStepThrough]
-        internal unsafe static fz* aer(fz* root)
+        internal unsafe static gcroot* gcrootAlloc(gcroot* root)
         {
             IntPtr handle = (IntPtr)GCHandle.Alloc(null);
             *(long*)root = (long)handle;
@@ -1190,7 +1190,7 @@ namespace gui
 
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal unsafe static void aes(fz* root)
+        internal unsafe static void gcrootFree(gcroot* root)
         {
             IntPtr pointer = new IntPtr(*(long*)root);
             GCHandle handle = (GCHandle)pointer;
@@ -1200,7 +1200,7 @@ namespace gui
 
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal unsafe static fz* aet(fz* root, string message)
+        internal unsafe static gcroot* gcrootSet(gcroot* root, string message)
         {
             IntPtr pointer = new IntPtr(*(long*)root);
             GCHandle handle = (GCHandle)pointer;
@@ -1209,7 +1209,7 @@ namespace gui
         }
 
         [SecuritySafeCritical]
-        internal unsafe static string aeu(fz* root)
+        internal unsafe static string gcrootGet(gcroot* root)
         {
             IntPtr pointer = new IntPtr(*(long*)root);
             GCHandle handle = (GCHandle)pointer;
@@ -1218,11 +1218,11 @@ namespace gui
 
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal unsafe static ValueType aew()
+        internal unsafe static ValueType getLockHandle()
         {
-            if (aac != null)
+            if (lockHandle != null)
             {
-                IntPtr pointer = new IntPtr(aac);
+                IntPtr pointer = new IntPtr(lockHandle);
                 return (GCHandle)pointer;
             }
             return null;
@@ -1230,66 +1230,66 @@ namespace gui
 
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal unsafe static void aex(object value)
+        internal unsafe static void createLock(object value)
         {
-            aac = null;
-            aey(value);
+            lockHandle = null;
+            setLockObject(value);
         }
 
         [SecuritySafeCritical]
         [return: MarshalAs(UnmanagedType.U1)]
         [DebuggerStepThrough]
-        internal static bool afb()
+        internal static bool isLockCreated()
         {
-            return aez() != null;
+            return getLockObject() != null;
         }
 
         [DebuggerStepThrough]
         [SecurityCritical]
-        internal static void afc()
+        internal static void addLockRef()
         {
-            if (!afb())
+            if (!isLockCreated())
             {
-                aex(new object());
-                aab = 0;
+                createLock(new object());
+                lockRefCount = 0;
             }
-            aab++;
+            lockRefCount++;
         }
 
         [DebuggerStepThrough]
         [SecurityCritical]
-        internal static void afd()
+        internal static void releaseLockRef()
         {
-            aab--;
-            if (aab == 0)
+            lockRefCount--;
+            if (lockRefCount == 0)
             {
-                afa();
+                clearLockObject();
             }
         }
 
         [DebuggerStepThrough]
         [SecurityCritical]
-        internal static void afe()
+        internal static void enterLock()
         {
-            Monitor.Enter(aez());
+            Monitor.Enter(getLockObject());
         }
 
         [DebuggerStepThrough]
         [SecurityCritical]
-        internal static void aff()
+        internal static void exitLock()
         {
-            Monitor.Exit(aez());
+            Monitor.Exit(getLockObject());
         }
 
         [SecurityCritical]
         [DebuggerStepThrough]
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static bool afg()
+        internal static bool tryEnterLock()
         {
             bool result = false;
-            if (afb())
+            if (isLockCreated())
             {
-                afe();
+                enterLock();
                 result = true;
             }
             return result;
@@ -1298,12 +1298,12 @@ namespace gui
         [DebuggerStepThrough]
         [SecurityCritical]
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static bool afh()
+        internal static bool tryExitLock()
         {
             bool result = false;
-            if (afb())
+            if (isLockCreated())
             {
-                aff();
+                exitLock();
                 result = true;
             }
             return result;
@@ -1312,17 +1312,17 @@ namespace gui
         [DebuggerStepThrough]
         [return: MarshalAs(UnmanagedType.U1)]
         [SecurityCritical]
-        internal static bool afi()
+        internal static bool initLock()
         {
-            afc();
-            return afb();
+            addLockRef();
+            return isLockCreated();
         }
 
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal static void afj()
+        internal static void termLock()
         {
-            afd();
+            releaseLockRef();
         }
 
         [DebuggerStepThrough]
@@ -1331,12 +1331,12 @@ namespace gui
         {
             bool expected = true;
             int result = 0;
-            if (afi() == expected)
+            if (initLock() == expected)
             {
                 IntPtr memory = Marshal.AllocHGlobal(256);
-                zz = (delegate*<void>*)EncodePointer(memory.ToPointer());
-                aaa = zz;
-                zy = 32uL;
+                __onexitbegin_m = (delegate*<void>*)EncodePointer(memory.ToPointer());
+                __onexitend_m = __onexitbegin_m;
+                __exit_list_size = 32uL;
                 result = 1;
             }
             return result;
@@ -1347,7 +1347,7 @@ namespace gui
         internal unsafe static int _initatexit_app_domain()
         {
             int result = 1;
-            if (afi() == true)
+            if (initLock() == true)
             {
                 IntPtr memory = Marshal.AllocHGlobal(256);
                 __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(memory.ToPointer());
@@ -1358,16 +1358,16 @@ namespace gui
         }
 
         [DebuggerStepThrough]
-        internal static ModuleHandle afk()
+        internal static ModuleHandle getThisModuleHandle()
         {
-            return typeof(f.ThisModule).Module.ModuleHandle;
+            return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
         }
 
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal unsafe static delegate*<void*> afl(delegate*<void*> methodToken)
+        internal unsafe static delegate*<void*> resolveFunctionPointer(delegate*<void*> methodToken)
         {
-            ModuleHandle moduleHandle = Module1.afk();
+            ModuleHandle moduleHandle = Module1.getThisModuleHandle();
             RuntimeMethodHandle runtimeMethodHandle = moduleHandle.ResolveMethodHandle((int)(nint)methodToken);
             IntPtr functionPointer = runtimeMethodHandle.GetFunctionPointer();
             return (delegate*<void*>)functionPointer.ToPointer();

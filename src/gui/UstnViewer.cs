@@ -34,7 +34,7 @@ namespace Gui
         private System.Windows.Forms.Timer timer1;
         private System.ComponentModel.IContainer components;
 
-        private void aim()     // automatically invoke from form
+        private void destroy()     // automatically invoke from form
         {
 
             if (components != null)
@@ -611,7 +611,7 @@ namespace Gui
             {
                 try
                 {
-                    aim();
+                    destroy();
                 }
                 finally
                 {
