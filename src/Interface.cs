@@ -31,8 +31,6 @@ public unsafe partial class Form1 : Form
         Module1.pcvSetActiveViewId(0);
 
         renderPCV(true, false);
-
-        return;
     }
 
     private void pcvPanel2_MouseEnter(object sender, EventArgs e)
@@ -100,21 +98,17 @@ public unsafe partial class Form1 : Form
         var currentPanel = pcvPanelActive;
         renderOpenGL(false);
         setActivePanel(currentPanel);
-
-        return;
     }
 
     private void toggeHorizonLock()
     {
-        var check = !lockHorizonToolStripMenuItem.Checked;
-        lockHorizonToolStripMenuItem.Checked = check;
+        lockHorizonToolStripMenuItem.Checked = !lockHorizonToolStripMenuItem.Checked;
         lockHorizon = lockHorizonToolStripMenuItem.Checked;
     }
 
     private void lockHorizonToolStripMenuItem_Click(object sender, EventArgs e)
     {
         toggeHorizonLock();
-        return;
     }
 
     private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -166,30 +160,26 @@ public unsafe partial class Form1 : Form
 
     private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        var form1 = new About();
-        form1.Icon = Icon.ExtractAssociatedIcon(terraStereoExePath);
-        _ = form1.ShowDialog(this);
-        return;
+        var about = new About();
+        about.Icon = Icon.ExtractAssociatedIcon(terraStereoExePath);
+        _ = about.ShowDialog(this);
     }
 
     private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
     {
-        var form1 = new QuickHelp();
-        form1.Icon = Icon.ExtractAssociatedIcon(terraStereoExePath);
-        form1.Show();
-        return;
+        var quickHelp = new QuickHelp();
+        quickHelp.Icon = Icon.ExtractAssociatedIcon(terraStereoExePath);
+        quickHelp.Show();
     }
 
     private void Form1_Shown(object sender, EventArgs e)
     {
         panelView_Resize(sender, e);
-        return;
     }
 
     private void toolStripProgressBar1_Click(object sender, EventArgs e)
     {
         _ = Module1.pcvCalculateInterrupt();
-        return;
     }
 
     private void filterIntensityValuesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -201,7 +191,6 @@ public unsafe partial class Form1 : Form
         sz = new Size(rightAlign, 16);
         toolStripProgressBar1.Size = sz;
         toolStripProgressBar1.Visible = true;
-        return;
     }
 
     private void recordResetToolStripMenuItem_Click(object sender, EventArgs e)
@@ -528,8 +517,7 @@ public unsafe partial class Form1 : Form
     {
         if (afterDraw.type is not (ShapeType.ST_LINE_CLOSED or ShapeType.ST_POLYGON))
         {
-            var chainChecked = !chainToolStripMenuItem.Checked ? ShapeType.ST_POINT : ShapeType.ST_LINE;
-            afterDraw.type = chainChecked;
+            afterDraw.type = !chainToolStripMenuItem.Checked ? ShapeType.ST_POINT : ShapeType.ST_LINE;
         }
 
         PointExport.writeShape(settings.textBoxSurveyPath.Text, afterDraw.digiPoints);
@@ -540,10 +528,7 @@ public unsafe partial class Form1 : Form
         afterDraw.isDragging = false;
         refDraw[refLength - 1] = afterDraw;
         numRef++;
-        byte isChain = 0;
-        if (digitizeMode == DigitizeMode.MULTI_POINT)
-            isChain = 1;
-        afterDraw = new AfterDraw(isChain != 0);
+        afterDraw = new AfterDraw(digitizeMode == DigitizeMode.MULTI_POINT);
         var threadOpenGLParams = new ThreadOpenGLParams();
         threadOpenGLParams.extraDraw = refDraw;
         oglThread.fireRequest(ThreadOpenGLMessage.SET_REF_BUFFER, threadOpenGLParams);
@@ -563,10 +548,7 @@ public unsafe partial class Form1 : Form
             afterDraw.isDragging = false;
             refDraw[refLength - 1] = afterDraw;
             numRef++;
-            byte isChain = 0;
-            if (digitizeMode == DigitizeMode.MULTI_POINT)
-                isChain = 1;
-            afterDraw = new AfterDraw(isChain != 0);
+            afterDraw = new AfterDraw(digitizeMode == DigitizeMode.MULTI_POINT);
         }
 
         selectTrajectoryActive = false;
@@ -579,9 +561,8 @@ public unsafe partial class Form1 : Form
         digitizeMode = DigitizeMode.SINGLE_POINT;
         singlePointToolStripMenuItem.Checked = true;
         chainToolStripMenuItem.Checked = false;
-        var afterDraw1 = afterDraw;
-        if (afterDraw1 != null)
-            afterDraw1.isChain = false;
+        if (afterDraw != null)
+            afterDraw.isChain = false;
     }
 
     private void chainToolStripMenuItem_Click(object sender, EventArgs e)
@@ -589,9 +570,8 @@ public unsafe partial class Form1 : Form
         digitizeMode = DigitizeMode.MULTI_POINT;
         singlePointToolStripMenuItem.Checked = false;
         chainToolStripMenuItem.Checked = true;
-        var afterDraw1 = afterDraw;
-        if (afterDraw1 != null)
-            afterDraw1.isChain = true;
+        if (afterDraw != null)
+            afterDraw.isChain = true;
     }
 
     private void betweenLastTwoPointsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -600,13 +580,13 @@ public unsafe partial class Form1 : Form
         var length = digiPoints.Length;
         if (length < 2) return;
         var index1 = length - 2;
-        var point3Dm1 = digiPoints[index1];
+        var secondLast = digiPoints[index1];
         var index2 = length - 1;
-        var point3Dm2 = digiPoints[index2];
-        point3Dm1.x = (point3Dm2.x + point3Dm1.x) * 0.5;
-        point3Dm1.y = (point3Dm2.y + point3Dm1.y) * 0.5;
-        point3Dm1.z = (point3Dm2.z + point3Dm1.z) * 0.5;
-        digiPoints[index1] = point3Dm1;
+        var last = digiPoints[index2];
+        secondLast.x = (last.x + secondLast.x) * 0.5;
+        secondLast.y = (last.y + secondLast.y) * 0.5;
+        secondLast.z = (last.z + secondLast.z) * 0.5;
+        digiPoints[index1] = secondLast;
         Array.Resize(ref afterDraw.digiPoints, index2);
         renderPCV(true, false);
     }
@@ -678,11 +658,10 @@ public unsafe partial class Form1 : Form
     private void setActivePanel(PcvPanel newPanel)
     {
         pcvPanelActive = newPanel;
-        var pcvPanelSrc = pcvPanel;
-        if (newPanel == pcvPanelSrc)
+        if (newPanel == pcvPanel)
         {
-            view = pcvPanelSrc.rp.view;
-            snap = pcvPanelSrc.rp.snap;
+            view = pcvPanel.rp.view;
+            snap = pcvPanel.rp.snap;
             oglThreadActive = oglThread;
             activeViewId = 0;
             pcvPanel2.isActive = false;
@@ -694,13 +673,11 @@ public unsafe partial class Form1 : Form
             snap = pcvPanel2.rp.snap;
             oglThreadActive = oglThread2;
             activeViewId = 1;
-            pcvPanelSrc.isActive = false;
+            pcvPanel.isActive = false;
             pcvPanel2.isActive = true;
         }
 
         camera.setActive(activeViewId);
-
-        return;
     }
 
     private void updatePanel2()
@@ -715,8 +692,6 @@ public unsafe partial class Form1 : Form
         {
             renderPCV(true, false);
         }
-
-        return;
     }
 
     private void renderSelectedView()
@@ -725,8 +700,6 @@ public unsafe partial class Form1 : Form
         setActivePanel(pcvPanelSelected);
         renderPCV(true, false);
         setActivePanel(currentPanel);
-
-        return;
     }
 
     private void radioButtonViewLockOn_CheckedChanged(object sender, EventArgs e)
@@ -737,12 +710,11 @@ public unsafe partial class Form1 : Form
         var pcvPanel2Camera = pcvPanel2.camera;
         var pcvPanelCamera = pcvPanel.camera;
         var pcvPanelView = pcvPanel.rp.view;
-        pcvPanel2Camera.positionUpdate((Point3Dd*)pcvPanelView);
+        pcvPanel2Camera.positionUpdate(&pcvPanelView->camPos);
         for (var index = 0; index < 9; ++index)
             pcvPanel2Camera.rotMatrix[index] = pcvPanelCamera.rotMatrix[index];
         pcvPanel2Camera.setViewTop();
-        var pcvPanel2Local = pcvPanel2;
-        pcvPanel2Local.camera.updateViewCam(pcvPanel2Local.rp.view);
+        pcvPanel2.camera.updateViewCam(pcvPanel2.rp.view);
         lockView12 = true;
         camera.setLock(true);
         renderPCV(true, false);
@@ -871,11 +843,11 @@ public unsafe partial class Form1 : Form
                 {
                     try
                     {
-                        ((IDisposable)oglThread2).Dispose();
+                        oglThread2.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)oglThread).Dispose();
+                        oglThread.Dispose();
                     }
                 }
             }
@@ -884,8 +856,7 @@ public unsafe partial class Form1 : Form
 
     private void comboBoxScene_SelectedIndexChanged(object sender, EventArgs e)
     {
-        var selectedIndex = comboBoxScene.SelectedIndex;
-        switch (selectedIndex)
+        switch (comboBoxScene.SelectedIndex)
         {
             case 0:
                 trackBarPerspective.Value = 1500;
@@ -907,7 +878,6 @@ public unsafe partial class Form1 : Form
 
     private void Form1_SizeChanged(object sender, EventArgs e)
     {
-        return;
     }
 
     private void openLineStringToolStripMenuItem_Click(object sender, EventArgs e)
@@ -918,21 +888,19 @@ public unsafe partial class Form1 : Form
 
     private void closedLineStringToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        var afterDraw1 = afterDraw;
-        if (afterDraw1.digiPoints.Length < 3)
+        if (afterDraw.digiPoints.Length < 3)
             return;
 
-        afterDraw1.type = ShapeType.ST_LINE_CLOSED;
+        afterDraw.type = ShapeType.ST_LINE_CLOSED;
         saveRecordedPointsToolStripMenuItem_Click(this, new EventArgs());
     }
 
     private void filledPolygonToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        var afterDraw1 = afterDraw;
-        if (afterDraw1.digiPoints.Length < 3)
+        if (afterDraw.digiPoints.Length < 3)
             return;
 
-        afterDraw1.type = ShapeType.ST_POLYGON;
+        afterDraw.type = ShapeType.ST_POLYGON;
         saveRecordedPointsToolStripMenuItem_Click(this, new EventArgs());
     }
 }

@@ -36,11 +36,9 @@ public class CommandState
 
     public void incrementPhase()
     {
-        int num = this.currentPhase;
-        bool flag = num < 9;
-        if (flag)
+        if (this.currentPhase < 9)
         {
-            this.currentPhase = num + 1;
+            this.currentPhase++;
         }
     }
 
@@ -133,17 +131,16 @@ public class ActiveShape
 {
     public unsafe void init(bool analgyph)
     {
-        bool flag = analgyph;
-        if (flag)
+        if (analgyph)
         {
             this.vertexShaderSrc = Module1.shapeAnaglyphVertexShader;
-            this.geometryShaderSrc = (sbyte*)null;
+            this.geometryShaderSrc = null;
             this.fragmentShaderSrc = Module1.shapeAnaglyphFragmentShader;
         }
         else
         {
             this.vertexShaderSrc = Module1.shapeVertexShader;
-            this.geometryShaderSrc = (sbyte*)null;
+            this.geometryShaderSrc = null;
             this.fragmentShaderSrc = Module1.shapeFragmentShader;
         }
         this.vertex_data = null;
@@ -253,39 +250,35 @@ public partial class AfterDraw : IDisposable
     public unsafe void insertDigitizedPoint(Point3Dd* point, uint color, int index)
     {
         this.addDigitizedPoint(point, color);
-        Point3Dm[] array = this.digiPoints;
-        int num = array.Length;
-        Point3Dm point3Dm = array[num - 1];
-        int num2 = num - 2;
-        bool flag = num2 >= index;
-        if (flag)
+        int count = this.digiPoints.Length;
+        Point3Dm inserted = this.digiPoints[count - 1];
+        int i = count - 2;
+        if (i >= index)
         {
             do
             {
-                array = this.digiPoints;
-                array[num2 + 1] = array[num2];
-                num2--;
+                this.digiPoints[i + 1] = this.digiPoints[i];
+                i--;
             }
-            while (num2 >= index);
+            while (i >= index);
         }
-        this.digiPoints[index] = point3Dm;
+        this.digiPoints[index] = inserted;
     }
 
     public unsafe void addDigitizedPoint(Point3Dd* point, uint color)
     {
-        int num = this.digiPoints.Length;
-        Array.Resize<Point3Dm>(ref this.digiPoints, num + 1);
-        this.digiPoints[num] = new Point3Dm(point, color);
+        int count = this.digiPoints.Length;
+        Array.Resize<Point3Dm>(ref this.digiPoints, count + 1);
+        this.digiPoints[count] = new Point3Dm(point, color);
         this.rangePoint(point);
     }
 
     public unsafe void addDigitizedPointBuffer(Point3Dd* point, uint color)
     {
-        int num = this.digiPoints.Length;
-        bool flag = num < this.validArrayLength + 1;
-        if (flag)
+        int length = this.digiPoints.Length;
+        if (length < this.validArrayLength + 1)
         {
-            Array.Resize<Point3Dm>(ref this.digiPoints, (num + 1) * 2);
+            Array.Resize<Point3Dm>(ref this.digiPoints, (length + 1) * 2);
         }
         this.digiPoints[this.validArrayLength] = new Point3Dm(point, color);
         this.validArrayLength++;
@@ -299,43 +292,36 @@ public partial class AfterDraw : IDisposable
 
     public bool checkCursorOnListProjection(int x, int y)
     {
-        bool result = true;
-        float num = 1E+09f;
-        int num2 = 0;
-        int num3 = 0;
-        Point3Dm[] array = this.digiPoints;
-        int num4 = array.Length;
-        bool flag = 0 < num4;
-        if (flag)
+        float bestScore = 1E+09f;
+        int bestIndex = 0;
+        int i = 0;
+        Point3Dm[] points = this.digiPoints;
+        if (0 < points.Length)
         {
             checked
             {
-                float num5 = (float)((double)x);
-                float num6 = (float)((double)y);
-                int thinnerConstant = this.thinnerConstant;
+                float cursorX = x;
+                float cursorY = y;
                 do
                 {
-                    Point3Dm point3Dm = array[num3];
-                    float num7 = (float)((double)(float)((point3Dm.xr + point3Dm.xl) / 2) - (double)num5);
-                    float num8 = (float)((double)(float)point3Dm.ylr - (double)num6);
-                    double num10 = (double)num8;
-                    double num11 = (double)num7;
-                    float num9 = (float)(num11 * num11 + num10 * num10);
-                    bool flag2 = (double)num9 < (double)num;
-                    if (flag2)
+                    Point3Dm point = points[i];
+                    float dx = (point.xr + point.xl) / 2 - cursorX;
+                    float dy = point.ylr - cursorY;
+                    float score = (float)((double)dx * dx + (double)dy * dy);
+                    if (score < bestScore)
                     {
-                        num = num9;
-                        num2 = num3;
+                        bestScore = score;
+                        bestIndex = i;
                     }
-                    num3 += thinnerConstant;
+                    i += this.thinnerConstant;
                 }
-                while (num3 < num4);
+                while (i < points.Length);
             }
         }
-        this.cursorPointIndex = num2;
-        this.cursorPointScore = num;
+        this.cursorPointIndex = bestIndex;
+        this.cursorPointScore = bestScore;
         this.isCursorOnList = false;
-        return result;
+        return true;
     }
 
     public void clear()
@@ -346,12 +332,9 @@ public partial class AfterDraw : IDisposable
 
     public unsafe void drag(Point3Dd* point)
     {
-        Point3Dm[] array = this.digiPoints;
-        int num = this.cursorPointIndex;
-        bool flag = num < array.Length;
-        if (flag)
+        if (this.cursorPointIndex < this.digiPoints.Length)
         {
-            uint color = array[num].color;
+            uint color = this.digiPoints[this.cursorPointIndex].color;
             this.digiPoints[this.cursorPointIndex] = new Point3Dm(point, color);
         }
         this.isDragging = true;
@@ -364,19 +347,15 @@ public partial class AfterDraw : IDisposable
 
     public void removePoint()
     {
-        int num = this.cursorPointIndex;
-        int num2 = this.digiPoints.Length - 1;
-        bool flag = num < num2;
-        if (flag)
+        int i = this.cursorPointIndex;
+        if (i < this.digiPoints.Length - 1)
         {
             do
             {
-                Point3Dm[] array = this.digiPoints;
-                int num3 = checked(num + 1);
-                array[num] = array[num3];
-                num = num3;
+                this.digiPoints[i] = this.digiPoints[i + 1];
+                i++;
             }
-            while (num < this.digiPoints.Length - 1);
+            while (i < this.digiPoints.Length - 1);
         }
         Array.Resize<Point3Dm>(ref this.digiPoints, this.digiPoints.Length - 1);
         this.isCursorOnList = false;
@@ -384,36 +363,34 @@ public partial class AfterDraw : IDisposable
 
     public float getShapeTriangleSize()
     {
-        Point3Dm[] array = this.digiPoints;
-        bool flag = array.Length < 12;
+        Point3Dm[] points = this.digiPoints;
         float result;
-        if (flag)
+        if (points.Length < 12)
         {
             result = 0f;
         }
         else
         {
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
+            double sumX = 0.0;
+            double sumY = 0.0;
+            double sumZ = 0.0;
             checked
             {
                 for (int i = 2; i < 14; i += 3)
                 {
-                    Point3Dm point3Dm = array[i - 2];
-                    Point3Dm point3Dm2 = array[i - 1];
-                    Point3Dm point3Dm3 = array[i];
-                    num += (double)(Math.Abs(point3Dm.x - point3Dm2.x) + Math.Abs(point3Dm2.x - point3Dm3.x) + Math.Abs(point3Dm3.x - point3Dm.x));
-                    num2 += (double)(Math.Abs(point3Dm.y - point3Dm2.y) + Math.Abs(point3Dm2.y - point3Dm3.y) + Math.Abs(point3Dm3.y - point3Dm.y));
-                    num3 += (double)(Math.Abs(point3Dm.z - point3Dm2.z) + Math.Abs(point3Dm2.z - point3Dm3.z) + Math.Abs(point3Dm3.z - point3Dm.z));
+                    Point3Dm a = points[i - 2];
+                    Point3Dm b = points[i - 1];
+                    Point3Dm c = points[i];
+                    sumX += Math.Abs(a.x - b.x) + Math.Abs(b.x - c.x) + Math.Abs(c.x - a.x);
+                    sumY += Math.Abs(a.y - b.y) + Math.Abs(b.y - c.y) + Math.Abs(c.y - a.y);
+                    sumZ += Math.Abs(a.z - b.z) + Math.Abs(b.z - c.z) + Math.Abs(c.z - a.z);
                 }
-                double num4 = num2 + num + num3;
-                bool flag2 = num4 > 4.0;
-                if (flag2)
+                double sum = sumY + sumX + sumZ;
+                if (sum > 4.0)
                 {
-                    num4 = 4.0;
+                    sum = 4.0;
                 }
-                result = (float)((4.0 - num4) * 0.25);
+                result = (float)((4.0 - sum) * 0.25);
             }
         }
         return result;
@@ -421,23 +398,20 @@ public partial class AfterDraw : IDisposable
 
     public bool isInsideBoundingBox(AfterDraw bb)
     {
-        bool flag = bb == null;
         bool result;
-        if (flag)
+        if (bb == null)
         {
             result = true;
         }
         else
         {
-            bool flag2 = bb.digiPoints.Length <= 1;
-            if (flag2)
+            if (bb.digiPoints.Length <= 1)
             {
                 result = true;
             }
             else
             {
-                bool flag3 = this.xMax <= bb.xMax && this.xMin >= bb.xMin && this.yMax <= bb.yMax && this.yMin >= bb.yMin;
-                result = flag3;
+                result = this.xMax <= bb.xMax && this.xMin >= bb.xMin && this.yMax <= bb.yMax && this.yMin >= bb.yMin;
             }
         }
         return result;
@@ -445,7 +419,7 @@ public partial class AfterDraw : IDisposable
 
     public unsafe void setCameraLock_horizontalCrossSection(Point3Dd* camera, float* rotMatrix, double eyeDistance, double zoomScale, double aspectRatio_ivsj, double frontClip, double rearClip)
     {
-        Glm2Managed.getRotMatrix((glm.detail.mat3*)this.camR, rotMatrix);
+        Glm2Managed.getRotMatrix(this.camR, rotMatrix);
         this.adjustCameraLock_horizontalCrossSection(eyeDistance, zoomScale, aspectRatio_ivsj, frontClip, rearClip);
         this.lockType = 1;
         this.isCameraLocked = true;
@@ -453,32 +427,29 @@ public partial class AfterDraw : IDisposable
 
     public void setColor(uint color)
     {
-        Point3Dm[] array = this.digiPoints;
-        int num = checked(array.Length);
-        for (int i = 0; i < num; i++)
+        Point3Dm[] points = this.digiPoints;
+        for (int i = 0; i < points.Length; i++)
         {
-            array[i].color = color;
+            points[i].color = color;
         }
     }
 
     public static AfterDraw[] removeShapesOutsideShape(AfterDraw[] src, AfterDraw boundingShape)
     {
-        int num = src.Length;
-        AfterDraw[] array = new AfterDraw[num];
-        int num2 = 0;
-        int num3 = 0;
-        while (num3 < num)
+        AfterDraw[] inside = new AfterDraw[src.Length];
+        int insideCnt = 0;
+        int i = 0;
+        while (i < src.Length)
         {
-            bool flag = src[num3].isInsideBoundingBox(boundingShape);
-            if (flag)
+            if (src[i].isInsideBoundingBox(boundingShape))
             {
-                array[num2] = src[num3];
-                num2++;
+                inside[insideCnt] = src[i];
+                insideCnt++;
             }
-            num3++;
+            i++;
         }
-        Array.Resize<AfterDraw>(ref array, num2);
-        return array;
+        Array.Resize<AfterDraw>(ref inside, insideCnt);
+        return inside;
     }
 }
 public partial class Glm2Managed
@@ -502,14 +473,12 @@ internal class Utility
 {
     public static bool getBitMask(uint tgt, uint bitMaskValue)
     {
-        bool result = (tgt & bitMaskValue) > 0u;
-        return result;
+        return (tgt & bitMaskValue) > 0u;
     }
 
     public unsafe static void setBitMask(uint* tgt, uint bitMaskValue, bool enable)
     {
-        bool flag = enable;
-        if (flag)
+        if (enable)
         {
             *tgt |= bitMaskValue;
         }
@@ -521,49 +490,45 @@ internal class Utility
 
     public unsafe static void getPrimaryColor(uint* red, uint* green, uint* blue)
     {
-        float num = (float)(*red);
-        float num2 = (float)(*green);
-        float num3 = (float)(*blue);
-        float num4 = num2 + num + num3;
-        float num5;
-        bool flag = num4 == 0f;
-        if (flag)
+        float r = *red;
+        float g = *green;
+        float b = *blue;
+        float sum = g + r + b;
+        float scale;
+        if (sum == 0f)
         {
-            num5 = 1f;
+            scale = 1f;
         }
         else
         {
-            num5 = Module1.sqrtf((float)(765.0 / (double)num4));
+            scale = Module1.sqrtf((float)(765.0 / sum));
         }
-        float num6 = (float)((double)num * (double)num5);
-        float num7 = (float)((double)num2 * (double)num5);
-        float num8 = (float)((double)num3 * (double)num5);
-        bool flag2 = num6 > 255f;
-        if (flag2)
+        float scaledRed = r * scale;
+        float scaledGreen = g * scale;
+        float scaledBlue = b * scale;
+        if (scaledRed > 255f)
         {
-            num6 = 255f;
+            scaledRed = 255f;
         }
-        bool flag3 = num7 > 255f;
-        if (flag3)
+        if (scaledGreen > 255f)
         {
-            num7 = 255f;
+            scaledGreen = 255f;
         }
-        bool flag4 = num8 > 255f;
-        if (flag4)
+        if (scaledBlue > 255f)
         {
-            num8 = 255f;
+            scaledBlue = 255f;
         }
-        *red = (uint)((double)num6);
-        *green = (uint)((double)num7);
-        *blue = (uint)((double)num8);
+        *red = (uint)scaledRed;
+        *green = (uint)scaledGreen;
+        *blue = (uint)scaledBlue;
     }
 
     public unsafe static void getColorComponentsF(float* alpha, float* red, float* green, float* blue, uint color)
     {
-        *alpha = (float)(color >> 24) / 255f;
-        *red = (float)(color >> 16 & 255u) / 255f;
-        *green = (float)(color >> 8 & 255u) / 255f;
-        *blue = (float)(color & 255u) / 255f;
+        *alpha = (color >> 24) / 255f;
+        *red = (color >> 16 & 255u) / 255f;
+        *green = (color >> 8 & 255u) / 255f;
+        *blue = (color & 255u) / 255f;
     }
 
     public unsafe static void getColorComponents(uint* alpha, uint* red, uint* green, uint* blue, uint color)

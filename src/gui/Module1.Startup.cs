@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-// The C++/CLI start-up members that Module1's own lines use, in their plainest form; no job runs through them.
+// The C++/CLI start-up members that Module1's own lines use, in their plainest form; nothing calls them at run time.
 namespace gui
 {
     internal enum __enative_startup_state
