@@ -23,10 +23,10 @@ public unsafe class UstnViewerTests
         return viewer;
     }
 
-    // does the job and waits until the engine's work is done and the window has followed it
-    private static void Menu(UstnViewer viewer, Action job)
+    // runs the action and waits until the engine's work is done and the window has followed it
+    private static void Menu(UstnViewer viewer, Action action)
     {
-        job();
+        action();
         Ui.PumpUntil(() => Module1.pcvCalculateGetProgressStatus() < 0 && !Ui.Field<ToolStripProgressBar>(viewer, "toolStripProgressBar1").Visible);
         Ui.Pump(300);
     }
