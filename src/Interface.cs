@@ -113,29 +113,29 @@ public unsafe partial class Form1 : Form
 
     private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        int id;
+        int oldStereoMode;
         long oldMemSize;
         int oldW;
         int oldH;
-        int tempi;
+        int stereoMode;
         var needsRedraw = false;
         var curSortMorton = settings.checkBoxSortSrc.Checked;
         var curEnableJumbo = settings.checkBoxEnableJumboChannels.Checked;
         var curUseCPU = settings.checkBoxCPU.Checked;
-        tempi = settings.comboBoxStereoMode.SelectedIndex + 1;
-        id = tempi >= 0 ? tempi : 0;
+        stereoMode = settings.comboBoxStereoMode.SelectedIndex + 1;
+        oldStereoMode = stereoMode >= 0 ? stereoMode : 0;
         oldW = Convert.ToInt32(settings.textBoxImageWidth.Text);
         oldH = Convert.ToInt32(settings.textBoxImageHeight.Text);
         oldMemSize = Convert.ToInt64(settings.textBoxGPUMemoryAllocation.Text);
         _ = settings.ShowDialog(this);
-        tempi = settings.comboBoxStereoMode.SelectedIndex + 1;
-        var curStereoMode = tempi >= 0 ? tempi : 0;
+        stereoMode = settings.comboBoxStereoMode.SelectedIndex + 1;
+        var curStereoMode = stereoMode >= 0 ? stereoMode : 0;
         if (curSortMorton != settings.checkBoxSortSrc.Checked) needsRedraw = true;
         if (curEnableJumbo != settings.checkBoxEnableJumboChannels.Checked) needsRedraw = true;
         if (curUseCPU != settings.checkBoxCPU.Checked) needsRedraw = true;
-        if (id != curStereoMode)
+        if (oldStereoMode != curStereoMode)
         {
-            if (id == 2 || curStereoMode == 2) needsRedraw = true;
+            if (oldStereoMode == 2 || curStereoMode == 2) needsRedraw = true;
             swapLR = curStereoMode == 3;
             oglThread.swapLR = oglThread2.swapLR = swapLR;
         }
@@ -745,7 +745,6 @@ public unsafe partial class Form1 : Form
         switch (selectedIndex)
         {
             case 0:
-                camera = pcvPanelSelected.camera;
                 camera.camX[0] = 1.0;
                 camera.camX[1] = 0.0;
                 camera.camX[2] = 0.0;
@@ -761,7 +760,6 @@ public unsafe partial class Form1 : Form
                 pcvPanelSelected.camera.setViewTop();
                 break;
             case 2:
-                camera = pcvPanelSelected.camera;
                 if (!camera.trjAttached)
                     camera.setViewForward();
                 else
